@@ -15,6 +15,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Timers;
+using CTtoCode.Str_Form;
 
 #endregion
 
