@@ -697,9 +697,9 @@ namespace CTtoCode.Class
         public void Backed(string ss, byte[] hex)
         {
             DateTime now = DateTime.Now;
-            if (!File.Exists(@"Rom_backups\" + now.ToLocalTime().ToString(CultureInfo.InvariantCulture).Replace("/", "_").Replace(" ", "_").Replace(":", "_") + ".nes"))
+            if (!File.Exists("Rom_backups/" + now.ToLocalTime().ToString(CultureInfo.InvariantCulture).Replace("/", "_").Replace(" ", "_").Replace(":", "_") + ".nes"))
             {
-                File.Copy(ss, @"Rom_backups\" + now.ToLocalTime().ToString(CultureInfo.InvariantCulture).Replace("/", "_").Replace(" ", "_").Replace(":", "_") + ".nes");
+                File.Copy(ss, "Rom_backups/" + now.ToLocalTime().ToString(CultureInfo.InvariantCulture).Replace("/", "_").Replace(" ", "_").Replace(":", "_") + ".nes");
             }
             FileStream fs = new FileStream(ss, FileMode.Create, FileAccess.ReadWrite);
             fs.Write(hex, 0, hex.Length);

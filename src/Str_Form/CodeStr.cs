@@ -980,15 +980,15 @@ namespace CTtoCode.Str_Form
             t.Text = t.Text.Replace("02 00 02 01 ", _cncod.Lines[512].Substring(8, 1) + _cncod.Lines[513].Substring(8, 1));
             t.Text = t.Text.Replace("00 63 02 01 ", _cncod.Lines[99].Substring(8, 1) + _cncod.Lines[513].Substring(8, 1));
             t.Text = t.Text.Replace("03 00 01 F1 ", _cncod.Lines[768].Substring(8, 1) + _cncod.Lines[497].Substring(8, 1));
-            t.Text = t.Text.Replace("03 01 00 8D ", _cncod.Lines[769].Substring(8, 1) + _cncod.Lines[142].Substring(8, 1));
+            t.Text = t.Text.Replace("03 01 00 8D ", _cncod.Lines[769].Substring(8, 1) + _cncod.Lines[141].Substring(8, 1));
             t.Text = t.Text.Replace("01 00 01 1A ", _cncod.Lines[256].Substring(8, 1) + _cncod.Lines[282].Substring(8, 1));
             t.Text = t.Text.Replace("03 0D 03 11 ", _cncod.Lines[781].Substring(8, 1) + _cncod.Lines[785].Substring(8, 1));
             // Each two-code pair maps to one table line, and its trailing space is consumed with
             // it. The pairs run in this listed order, so where pairs overlap, the one listed first
             // wins.
             t.Text = t.Text.Replace("01 1B ", _cncod.Lines[283].Substring(8, 1));
-            t.Text = t.Text.Replace("02 09 ", _cncod.Lines[520].Substring(8, 1));
-            t.Text = t.Text.Replace("01 0A ", _cncod.Lines[267].Substring(8, 1));
+            t.Text = t.Text.Replace("02 09 ", _cncod.Lines[521].Substring(8, 1));
+            t.Text = t.Text.Replace("01 0A ", _cncod.Lines[266].Substring(8, 1));
             t.Text = t.Text.Replace("00 63 ", _cncod.Lines[99].Substring(8, 1));
             t.Text = t.Text.Replace("00 39 ", _cncod.Lines[57].Substring(8, 1));
             t.Text = t.Text.Replace("02 10 ", _cncod.Lines[528].Substring(8, 1));
