@@ -111,7 +111,6 @@ namespace CTtoCode.Edit_Form
             hexBox1.SelectionStartIndex = offset;
             hexBox1.SelectionEndIndex = offset + 1;
             hexBox1.TopLineStartIndex = offset/16;
-            hexBox1.Invalidate();
         }
 
         private void button1_Click(object sender, EventArgs e)

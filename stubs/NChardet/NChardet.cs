@@ -34,10 +34,9 @@ namespace NChardet
         {
         }
 
-        public bool HandleData(byte[] aBuf, int len)
+        public void HandleData(byte[] aBuf, int len)
         {
             _data.Write(aBuf, 0, len);
-            return mDone;
         }
 
         public void DataEnd()
