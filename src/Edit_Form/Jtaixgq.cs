@@ -2,7 +2,8 @@
  * The ROM editor. The open button reads a .nes file into Hex and shows it in the hex view; the
  * ROM-type list sets the flag that tells the tools where the game keeps its added data; choosing a
  * team in duiwu selects that team's two pointer bytes in the view. Its buttons open the team
- * editor, the code search and the logo fix on the open ROM. Lgtxt is the data folder of the
+ * editor, the code search and the logo fix on the open ROM; when it opens another ROM or closes, the
+ * tools opened on the old one close with it. Lgtxt is the data folder of the
  * language stored in data\config.txt, from which the team and player lists are read.
  */
 using System;
@@ -80,6 +81,7 @@ namespace CTtoCode.Edit_Form
         /// </summary>
         public void OpenRom(string path)
         {
+            CloseTools();
             Home = path;
             Hex = File.ReadAllBytes(Home);
             toolStripLabel2.Text = Home;
@@ -143,8 +145,19 @@ namespace CTtoCode.Edit_Form
             new LogoFix(Hex, Home, Path.GetFileName(Home)).ShowDialog();
         }
 
+        /// <summary>
+        /// Closes the team editors, code searches and data injectors opened on the ROM now open.
+        /// </summary>
+        private void CloseTools()
+        {
+            foreach (var f in Ct2Main.FormList.OfType<Form>().ToList())
+                if (f is AddPlayers a && a.F == this || f is SeCods s && s.Ffs == this || f is IntCode i && i.Ffs.Ffs == this)
+                    f.Close();
+        }
+
         private void Jtaixgq_FormClosing(object sender, FormClosingEventArgs e)
         {
+            CloseTools();
             Dispose();
             Ct2Main.FormList.Remove(this);
         }

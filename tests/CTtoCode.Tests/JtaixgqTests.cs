@@ -186,5 +186,61 @@ namespace CTtoCode.Tests
                 Rom.Done(path, j);
             }
         }
+
+        [Fact]
+        public void OpeningAnotherRomClosesTheSearchAndInjectorOfTheOldOne()
+        {
+            var a = Rom.Make(b => Rom.Fill(b, 0x100, 3, 0xAA));
+            var path = Rom.Make(b => Rom.Fill(b, 0x200, 3, 0xAA));
+            var j = Rom.Open(a);
+            try
+            {
+                Ui.Click(j, "button2_Click");
+                var sc = Ct2Main.FormList.OfType<SeCods>().Single();
+                Ui.Click(sc, "button3_Click");
+                j.OpenRom(path);
+                Assert.Equal(new object[] { j }, Ct2Main.FormList.ToArray());
+
+                Rom.ClearBackups();
+                Ui.Click(j, "button2_Click");
+                sc = Ct2Main.FormList.OfType<SeCods>().Single();
+                Ui.Get<TextBox>(sc, "textBox1").Text = "AAAAAA";
+                Ui.Click(sc, "button1_Click");
+                Ui.Click(sc, "button3_Click");
+                var ic = Ct2Main.FormList.OfType<IntCode>().Single();
+                Ui.Get<RichTextBox>(ic, "richTextBox1").Text = "12";
+                Assert.Equal(new[] { "写入成功" }, Ui.Click(ic, "button1_Click"));
+                Assert.Equal(new byte[] { 0x12, 0xAA }, Rom.Bytes(File.ReadAllBytes(path), 0x200, 2));
+                Assert.Equal(new byte[] { 0xAA, 0xAA }, Rom.Bytes(File.ReadAllBytes(a), 0x100, 2));
+            }
+            finally
+            {
+                Rom.Done(a, Ct2Main.FormList.OfType<Form>().ToArray());
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void ClosingTheEditorClosesItsTeamEditor()
+        {
+            var path = Rom.Make(b => { });
+            var j = Rom.Open(path);
+            try
+            {
+                Ui.Click(j, "button1_Click");
+                j.Close();
+                var main = new Ct2Main();
+                Ui.Click(main, "romEdit_Click");
+                main.Dispose();
+                j = Ct2Main.FormList.OfType<Jtaixgq>().Single();
+                j.OpenRom(path);
+                Ui.Click(j, "button1_Click");
+                Assert.Same(j, Ct2Main.FormList.OfType<AddPlayers>().Single().F);
+            }
+            finally
+            {
+                Rom.Done(path, Ct2Main.FormList.OfType<Form>().ToArray());
+            }
+        }
     }
 }
