@@ -1,6 +1,7 @@
 /*
  * The text tables of the code converters, read from data\Tile at construction. Each table line
- * holds a one-byte code in characters 0 to 4 ("00 0A") and its text from character 8 to the end.
+ * holds a one-byte code in characters 0 to 4 ("00 0A") and its text from character 8 to the end;
+ * the text \n stands for a line break.
  * Jp22 is Jp2 with 【 and 】 taken out of the texts, since the encoder strips them before matching.
  */
 using System;
@@ -31,7 +32,7 @@ namespace CTtoCode.Class
             foreach (var line in File.ReadAllLines(cfile, Encoding.UTF8))
             {
                 if (line.Length < 9) continue;
-                table.Add(line.Substring(8), Convert.ToInt32(line.Substring(0, 5).Replace(" ", ""), 16));
+                table.Add(line.Substring(8).Replace("\\n", Environment.NewLine), Convert.ToInt32(line.Substring(0, 5).Replace(" ", ""), 16));
             }
             return table;
         }

@@ -1,8 +1,8 @@
 /*
  * The search window of CodeStr's code box. 下一个 and 上一个 search forward and backward through
  * the owner's Find methods; with 区分大小写 unticked the keyword is lowered and the owner's
- * case-ignoring forms are used, which compare with the lowered text. Closing takes it out of
- * CodeStr.FormListssss.
+ * case-ignoring forms are used, which compare with the lowered text. It closes when its owner goes,
+ * and closing takes it out of CodeStr.FormListssss.
  */
 using System;
 using System.ComponentModel;
@@ -26,6 +26,7 @@ namespace CTtoCode.Str_Form
         {
             InitializeComponent();
             _f = f;
+            f.Disposed += (s, e) => Close();
         }
 
         private void button1_Click(object sender, EventArgs e)

@@ -150,6 +150,36 @@ namespace CTtoCode.Tests
             PaletteRoundTrip(13, 19, "textBox4", "button161_Click", "button160_Click");
         }
 
+        [Fact]
+        public void EveryPaletteButtonLiesInsideItsPanel()
+        {
+            for (var p = 1; p <= 19; p++)
+            {
+                var panel = Ui.Get<FlowLayoutPanel>(_cs, "flowLayoutPanel" + p);
+                Assert.All(panel.Controls.OfType<Button>(), b => Assert.True(panel.ClientRectangle.Contains(b.Bounds), p + ": " + b.Text));
+            }
+        }
+
+        [Fact]
+        public void LineBreakEncodesToFfAndBackOnTheSecondJapaneseAndEnglishTabs()
+        {
+            var text = "あ" + Environment.NewLine + "か";
+            Box("TextBox1").Text = text;
+            Assert.Equal(new[] {Done}, Press("wenben_Click"));
+            Assert.Equal("02 FF 0B ", _cs.TextBox2.Text);
+            Box("TextBox1").Text = "";
+            Assert.Equal(new[] {Done}, Press("daima_Click"));
+            Assert.Equal(text, Box("TextBox1").Text);
+
+            text = "A" + Environment.NewLine + "b";
+            Box("textBox4").Text = text;
+            Assert.Equal(new[] {Done}, Press("button161_Click"));
+            Assert.Equal("41 FF 62 ", Box("textBox3").Text);
+            Box("textBox4").Text = "";
+            Assert.Equal(new[] {Done}, Press("button160_Click"));
+            Assert.Equal(text, Box("textBox4").Text);
+        }
+
         /// <summary>
         /// Clicks every palette button of the panels, then encodes the tab's text and decodes it
         /// back.
@@ -208,6 +238,19 @@ namespace CTtoCode.Tests
 
             sch.Close();
             Assert.Empty(CodeStr.FormListssss);
+        }
+
+        [Fact]
+        public void SchOpensAgainAfterTheConverterClosedWithItOpen()
+        {
+            Assert.Empty(Press("toolStripMenuItem1_Click"));
+            var old = CodeStr.FormListssss.OfType<Sch>().Single();
+            _cs.Close();
+            Assert.Empty(Ui.Click(_main, "codeStr_Click"));
+            var cs = Ct2Main.FormList.OfType<CodeStr>().Single();
+            Assert.Empty(Ui.Click(cs, "toolStripMenuItem1_Click"));
+            Assert.True(old.IsDisposed);
+            Assert.Same(cs, CodeStr.FormListssss.OfType<Sch>().Single().Owner);
         }
 
         [Fact]
