@@ -705,9 +705,9 @@ namespace CTtoCode.Class
 
         private int GetSelectedDataIndex()
         {
-            // The pointer x is combined with the horizontal shift before it is compared with the
+            // The horizontal shift is taken off the pointer x before it is compared with the
             // unshifted column offsets.
-            Point e = new Point(_mPtCurrent.X + _leftOffset, _mPtCurrent.Y);
+            Point e = new Point(_mPtCurrent.X - _leftOffset, _mPtCurrent.Y);
             if (_byteData == null)
             {
                 return -1;

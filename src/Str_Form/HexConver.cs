@@ -193,10 +193,10 @@ namespace CTtoCode.Str_Form
                 {
                     o = 25264 + Convert.ToInt32(du + d, 16);
                 }
-                // Row 6D uses the same digit test; a low byte of 60 gives 61456 + 96 - 96 = 61456.
+                // Row 6D splits at a low byte of 60: 5F gives 53263 (D00F) and 60 gives 61456.
                 if (Convert.ToInt32(du, 16) == 109)
                 {
-                    if (Convert.ToInt32(d.Substring(0, 1), 16) < 5)
+                    if (Convert.ToInt32(d.Substring(0, 1), 16) < 6)
                     {
                         o = 53168 + Convert.ToInt32(d, 16);
                     }
@@ -213,7 +213,7 @@ namespace CTtoCode.Str_Form
                 // range.
                 if (Convert.ToInt32(du, 16) == 125)
                 {
-                    if (Convert.ToInt32(d.Substring(0, 1), 16) < 5)
+                    if (Convert.ToInt32(d.Substring(0, 1), 16) < 6)
                     {
                         o = 65456 + Convert.ToInt32(d, 16);
                     }

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using CTtoCode.Class;
 using Xunit;
@@ -106,6 +107,20 @@ namespace CTtoCode.Tests
 
             _box.Font = new Font("Courier New", 20);
             Assert.True(Field("_mNCanvsWidth") > canvas);
+        }
+
+        [Fact]
+        public void AClickInAViewScrolledSidewaysSelectsTheDrawnByte()
+        {
+            _box.ByteData = new byte[64];
+            Assert.True(Ui.PumpUntil(() => Ui.Get<Rectangle>(_box, "_mRectHScroll").Width > 0));
+            _box.LeftOffset = -80;
+            Assert.Equal(-80, _box.LeftOffset);
+            // Byte 5 of row 1, where it is drawn: its column offset plus the shift.
+            var at = new MouseEventArgs(MouseButtons.Left, 1, Ui.Get<int[]>(_box, "_mNArrHexLeftOffset")[5] - 80 + 2, _box.Font.Height * 2 + 2, 0);
+            foreach (var handler in new[] { "OnMouseMove", "OnMouseDown" })
+                typeof(HexBox).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_box, new object[] { at });
+            Assert.Equal(21, _box.SelectedDataIndex);
         }
 
         /// <summary>

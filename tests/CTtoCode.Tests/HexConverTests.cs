@@ -77,11 +77,11 @@ namespace CTtoCode.Tests
             // 24591 ends the first range; 50688 starts the second, on the same row 63.
             AssertBothWays("4F 63", "600F");
             AssertBothWays("50 63", "C600");
-            // Row 6D: 53247 ends the second range, 61456 starts the third.
-            AssertBothWays("4F 6D", "CFFF");
+            // Row 6D: 53263 ends the second range, 61456 starts the third.
+            AssertBothWays("5F 6D", "D00F");
             AssertBothWays("60 6D", "F010");
-            // Row 7D: 65535 ends the third range, 72128 starts the next; 72799 ends the last.
-            AssertBothWays("4F 7D", "FFFF");
+            // Row 7D: 65551 ends the third range, 72128 starts the next; 72799 ends the last.
+            AssertBothWays("5F 7D", "1000F");
             AssertBothWays("60 7D", "119C0");
             AssertBothWays("FF 7F", "11C5F");
 
