@@ -468,10 +468,10 @@ namespace CTtoCode.Class
         public void SaveHpHight( string hp, byte[] dz, int index, string ssshone)
         {
             var str1 = Convert.ToInt32(hp,10);
-            string hexstr = str1.ToString("X2");
-            int fir2 = Convert.ToInt32(hexstr.Substring(0, 1));
-            string sec2 = hexstr.Substring(1, 1);
-            string trd2 = hexstr.Substring(2, 1);
+            string hexstr = str1.ToString("X3");
+            int fir2 = Convert.ToInt32(hexstr.Substring(0, hexstr.Length - 2), 16);
+            string sec2 = hexstr.Substring(hexstr.Length - 2, 1);
+            string trd2 = hexstr.Substring(hexstr.Length - 1, 1);
             int fir3 = Convert.ToInt32(sec2 + trd2, 16);
 
 
@@ -815,7 +815,7 @@ namespace CTtoCode.Class
                         {
                             CheckBox CK = new CheckBox { TabIndex = Convert.ToInt32(strn, 16), Tag = strmr };
                             int vv = strmr.IndexOf('=');
-                            lc[i] = new Label { Text = strn + "=" + strm + " 默认的数据：" + strmr.Substring(0, strmr.Length - vv - 1) + " 修改过数据：" + strmr.Substring(vv + 1, strmr.Length - vv - 1), AutoSize = true };
+                            lc[i] = new Label { Text = strn + "=" + strm + " 默认的数据：" + strmr.Substring(0, vv) + " 修改过数据：" + strmr.Substring(vv + 1, strmr.Length - vv - 1), AutoSize = true };
                             fl.Controls.Add(CK); fl.Controls.Add(lc[i]);
                             break;
                         }
@@ -1058,7 +1058,7 @@ namespace CTtoCode.Class
         {
             try
             {
-                byte[] rgbKey = Encoding.UTF8.GetBytes(decryptKey);
+                byte[] rgbKey = Encoding.UTF8.GetBytes(decryptKey.Substring(0, 8));
                 byte[] rgbIV = Keys;
                 byte[] inputByteArray = Convert.FromBase64String(decryptString);
                 DESCryptoServiceProvider DCSP = new DESCryptoServiceProvider();

@@ -596,9 +596,9 @@ namespace CTtoCode.Edit_Form
             var numb = call + 9;
             for (var i = 0; i < 22; i++)
             {
-                // 0x0F is tested before the odd/even check, so it ends the list whether it sits in
-                // a number position or a player position.
-                if (F.Hex[numb + i] == 0x0F)
+                // 0x0F ends the list only in a number position; in a player position it is player
+                // 15.
+                if (F.Hex[numb + i] == 0x0F && !IsOddNumber(i))
                 {
                     break;
                 }
@@ -622,7 +622,7 @@ namespace CTtoCode.Edit_Form
             // Numbers outside 1 to 0x0B match no case and are skipped.
             for (var i = 0; i < 22; i++)
             {
-                if (F.Hex[numb + i] == 0x0F)
+                if (F.Hex[numb + i] == 0x0F && !IsOddNumber(i))
                 {
                     break;
                 }
@@ -842,6 +842,11 @@ namespace CTtoCode.Edit_Form
                             break;
                         }
                     }
+                    if (dizhi == 0)
+                    {
+                        MessageBox.Show(@"没有找到空地址,未保存。");
+                        return;
+                    }
                     // Converts the found offset back into pointer form: 0x78010 − 0x73000 − 16 =
                     // 0x5000, stored as low byte 0x00 then high byte 0x50, which the read path
                     // maps back to 0x78010 through its 0x73000 base. Offsets in this scan range
@@ -945,6 +950,11 @@ namespace CTtoCode.Edit_Form
                                 break;
                             }
                         }
+                    }
+                    if (dizhi == 0)
+                    {
+                        MessageBox.Show(@"没有找到空地址,未保存。");
+                        return;
                     }
                     // Pointer form is offset − 0x30000 − 16: 0x3BD10 gives 0xBD00, stored as 0x00
                     // then 0xBD, and 0x3FD10 gives 0xFD00. High digits B and F both read back

@@ -73,11 +73,12 @@ namespace CTtoCode.Edit_Form
 
             try
             {
-                // This constructor opens with read/write access, so a missing, read-only or locked
-                // file throws, and the catch below shows its message before Iou runs.
-                using (FileStream fs1 = new FileStream(file1Path, FileMode.Open))
+                // Both files are opened for reading only and leave others free to read and write,
+                // so read-only, shared or identical paths open; a missing file throws, and the
+                // catch below shows its message before Iou runs.
+                using (FileStream fs1 = new FileStream(file1Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
-                    using (FileStream fs2 = new FileStream(file2Path, FileMode.Open))
+                    using (FileStream fs2 = new FileStream(file2Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         //判断大小
                         if (fs1.Length != fs2.Length)
@@ -116,7 +117,7 @@ namespace CTtoCode.Edit_Form
                                 if (F.checkBox1.Checked == false)
                                 {
                                     F.label1.Visible = true;
-                                    F.label1.Text = (i/((float) fs1.Length)*100).ToString("F0") + @"%";
+                                    F.label1.Text = (fs1.Length == 0 ? 100 : i/((float) fs1.Length)*100).ToString("F0") + @"%";
                                     Application.DoEvents();
                                 }
                             }
@@ -137,8 +138,8 @@ namespace CTtoCode.Edit_Form
                                 F.label9.Visible = true;
                                 // Every entry ends with \r\n, leaving a trailing empty line, so
                                 // one is subtracted; two differences give three lines and a count
-                                // of 2.
-                                F.label9.Text = string.Format("一共有{0}处差异。", F.butongdaima.Lines.Length - 1);
+                                // of 2, and an empty list gives 0.
+                                F.label9.Text = string.Format("一共有{0}处差异。", Math.Max(F.butongdaima.Lines.Length - 1, 0));
 
                                 fs1.Close();
                                 fs2.Close();

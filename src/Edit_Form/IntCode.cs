@@ -74,7 +74,7 @@ namespace CTtoCode.Edit_Form {
             }
 
             var h = new RichTextBox {Text = richTextBox1.Text};
-            h.Text = h.Text.Replace(" ", "").Trim();
+            h.Text = h.Text.Replace(" ", "").Replace("\r", "").Replace("\n", "").Trim();
             // Example: "0A1B2" becomes "0A 1B 2", which Strtobyte parses to 0x0A, 0x1B and 0x02.
             h.Text = AddSpace(h.Text, 2);
             // Every address gets the same bytes. A non-hex address, or a run that extends past the

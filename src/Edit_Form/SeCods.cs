@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -111,11 +112,11 @@ namespace CTtoCode.Edit_Form
         private static void Cbindex(byte[] s, byte[] pattern, ComboBox cb)
         {
             // Brute-force scan that compares each start offset from 0 to s.Length - pattern.Length
-            // byte by byte, so overlapping hits are all reported; a pattern longer than s yields
-            // no hits.
+            // byte by byte, so overlapping hits are all reported; a pattern longer than s, or an
+            // empty one, yields no hits.
             var zhiLength = s.Length;
             var len = pattern.Length;
-            for (var i = 0; i <= zhiLength - len; i++)
+            for (var i = 0; len > 0 && i <= zhiLength - len; i++)
             {
                 var match = true;
                 for (var j = 0; j < len; j++)
@@ -142,9 +143,9 @@ namespace CTtoCode.Edit_Form
         private static byte[] Strtobyte(string str, char dbc)
         {
             // Each token between separators is read as a hex number and narrowed to a byte, so "0A
-            // 1F" split on ' ' gives {0x0A, 0x1F}; Convert.ToByte throws OverflowException for a
-            // token above FF.
-            var strr = str.Split(dbc);
+            // 1F" split on ' ' gives {0x0A, 0x1F}, and an empty string gives no bytes;
+            // Convert.ToByte throws OverflowException for a token above FF.
+            var strr = str.Split(new[] {dbc}, StringSplitOptions.RemoveEmptyEntries);
             var bb = new byte[strr.Length];
             for (var i = 0; i < strr.Length; i++)
             {
@@ -427,7 +428,12 @@ namespace CTtoCode.Edit_Form
             // Checked on every keystroke as hex; an end equal to the data length is accepted,
             // which suits the exclusive upper bound of the filter. Clearing the box raises
             // TextChanged again, and that call returns at the empty check.
-            if (Convert.ToInt32(tt2.Text, 16) > Ffs.Hex.Length)
+            if (!int.TryParse(tt2.Text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var end))
+            {
+                MessageBox.Show("错误,结束地址不是十六进制数.");
+                tt2.Text = "";
+            }
+            else if (end > Ffs.Hex.Length)
             {
                 MessageBox.Show("错误,结束地址超过了rom的长度.");
                 tt2.Text = "";
@@ -439,7 +445,12 @@ namespace CTtoCode.Edit_Form
             if (tt1.Text == "") return;
             // The start is checked the same way: a start equal to the data length passes, and a
             // larger one clears the box.
-            if (Convert.ToInt32(tt1.Text, 16) > Ffs.Hex.Length)
+            if (!int.TryParse(tt1.Text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var start))
+            {
+                MessageBox.Show("错误,起始地址不是十六进制数.");
+                tt1.Text = "";
+            }
+            else if (start > Ffs.Hex.Length)
             {
                 MessageBox.Show("错误,起始地址超过了rom的长度.");
                 tt1.Text = "";

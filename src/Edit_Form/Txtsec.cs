@@ -84,8 +84,8 @@ namespace CTtoCode.Edit_Form
             DddFiles(F.textBox3.Text, F.textBox1.Text.Replace("/", "//"), F.comboBox1.Text, Tree);
             // Read after DddFiles returns, so the count includes matches from every subfolder
             // level.
-            F.label8.Text = @"Count " + DsListBox.Items.Count;
-            Close();
+            OnF(() => F.label8.Text = @"Count " + DsListBox.Items.Count);
+            Invoke(new MethodInvoker(Close));
         }
 
         //这个是搜索文件线程
@@ -93,8 +93,16 @@ namespace CTtoCode.Edit_Form
         {
             // Same argument mapping as the name search; only the matching test differs.
             SearchFiles(F.textBox3.Text, F.textBox1.Text.Replace("/", "//"), F.comboBox1.Text, Tree);
-            F.label8.Text = DsListBox.Items.Count + @"条记录.";
-            Close();
+            OnF(() => F.label8.Text = DsListBox.Items.Count + @"条记录.");
+            Invoke(new MethodInvoker(Close));
+        }
+
+        /// <summary>
+        ///     在F的线程上改F的控件,F关闭后不再改
+        /// </summary>
+        private void OnF(MethodInvoker m)
+        {
+            if (F.IsHandleCreated) F.Invoke(m);
         }
 
         /// <summary>
@@ -108,9 +116,21 @@ namespace CTtoCode.Edit_Form
             // Reads the file line by line in the system default code page and compares upper-cased
             // text ordinally, stopping at the first hit, e.g. search "abc" matches the line
             // "xxABCxx". Each line is tested alone, so text split across a line break is not
-            // found, and an empty file gives false.
+            // found, and an empty file, or one that cannot be opened, gives false.
             bool Go = false;
-            StreamReader sr = new StreamReader(fileName, Encoding.Default);
+            StreamReader sr;
+            try
+            {
+                sr = new StreamReader(fileName, Encoding.Default);
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
             string str;
             while ((str = sr.ReadLine()) != null)
             {
@@ -162,11 +182,12 @@ namespace CTtoCode.Edit_Form
                 try
                 {
                     // The pattern is "*." plus the extension, e.g. "txt" gives "*.txt"; if listing
-                    // throws, fis stays empty and subfolders are still tried.
+                    // throws, its error is shown, fis stays empty and subfolders are still tried.
                     fis = dr.GetFiles("*." + strExp);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
 
                 //搜索目录文件清单
@@ -174,8 +195,8 @@ namespace CTtoCode.Edit_Form
                 {
                     // The maximum is reset on every pass and the value is i + 1, so the bar is
                     // full on the last file.
-                    F.progressBar1.Maximum = fis.Length;
-                    F.progressBar1.Value = i + 1;
+                    OnF(() => F.progressBar1.Maximum = fis.Length);
+                    OnF(() => F.progressBar1.Value = i + 1);
                     FileInfo fi = fis[i];
                     if (SearchFile(strSearch, fi.FullName))
                     {
@@ -201,8 +222,8 @@ namespace CTtoCode.Edit_Form
                     {
                         // The bar is reused for subfolders, advancing once per top-level
                         // subfolder; deeper levels never move it.
-                        F.progressBar1.Maximum = dis.Length;
-                        F.progressBar1.Value = i + 1;
+                        OnF(() => F.progressBar1.Maximum = dis.Length);
+                        OnF(() => F.progressBar1.Value = i + 1);
                         DirectoryInfo di = dis[i];
                         // Passing true keeps recursion going at every depth.
                         SearchFiles2(strSearch, di.FullName.Replace("/", "//"), strExp, true);
@@ -212,16 +233,16 @@ namespace CTtoCode.Edit_Form
             //搜索结束显示清单
             if (DsListBox != null && DsListBox.Items.Count == 0)
             {
-                F.label4.Text = @"未找到含有文本 “" + F.textBox3.Text + @"” 的文件";
+                OnF(() => F.label4.Text = @"未找到含有文本 “" + F.textBox3.Text + @"” 的文件");
             }
             else
             {
                 if (DsListBox != null)
                     foreach (string t in DsListBox.Items)
                     {
-                        F.listBox1.Items.Add(t);
+                        OnF(() => F.listBox1.Items.Add(t));
                     }
-                F.label4.Text = @"搜索完毕";
+                OnF(() => F.label4.Text = @"搜索完毕");
             }
         }
 
@@ -307,16 +328,17 @@ namespace CTtoCode.Edit_Form
                 {
                     fis = dr.GetFiles("*." + strExp);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
 
                 // Progress handling matches the content search: full bar on the last file of this
                 // folder.
                 for (int i = 0; i < fis.Length; i++)
                 {
-                    F.progressBar1.Maximum = fis.Length;
-                    F.progressBar1.Value = i + 1;
+                    OnF(() => F.progressBar1.Maximum = fis.Length);
+                    OnF(() => F.progressBar1.Value = i + 1);
                     FileInfo fi = fis[i];
 
                     if (Sename(strSearch, fi.FullName))
@@ -338,8 +360,8 @@ namespace CTtoCode.Edit_Form
                     }
                     for (int i = 0; i < dis.Length; i++)
                     {
-                        F.progressBar1.Maximum = dis.Length;
-                        F.progressBar1.Value = i + 1;
+                        OnF(() => F.progressBar1.Maximum = dis.Length);
+                        OnF(() => F.progressBar1.Value = i + 1);
                         DirectoryInfo di = dis[i];
                         // Subfolders go to DddFiles2, which adds matches but leaves the progress
                         // bar alone.
@@ -350,15 +372,15 @@ namespace CTtoCode.Edit_Form
             //搜索结束显示清单
             if (DsListBox.Items.Count == 0)
             {
-                F.label4.Text = @"未找到文件名含有 “" + F.textBox3.Text + @"” 的文件";
+                OnF(() => F.label4.Text = @"未找到文件名含有 “" + F.textBox3.Text + @"” 的文件");
             }
             else
             {
                 foreach (string t in DsListBox.Items)
                 {
-                    F.listBox1.Items.Add(t);
+                    OnF(() => F.listBox1.Items.Add(t));
                 }
-                F.label4.Text = @"搜索完毕";
+                OnF(() => F.label4.Text = @"搜索完毕");
             }
         }
 

@@ -813,9 +813,9 @@ namespace CTtoCode.Str_Form
         /// <summary>
         /// Backward counterpart working on the lowercased copy. The first call, a call after a
         /// forward miss, or a negative _pos starts from the text's end, and LastIndexOf looks back
-        /// from _pos. After a match _pos moves back by the keyword length. If _pos then ends below
-        /// zero, the not-found message shows and _preEnd sends the next forward search back to
-        /// index 0.
+        /// from _pos. After a match _pos moves to the index just before it, so a match ending there
+        /// is found next. On a miss the not-found message shows and _preEnd sends the next forward
+        /// search back to index 0.
         /// </summary>
         public void Noupper_Pre_Find_Keyword(string keyword)
         {
@@ -839,9 +839,9 @@ namespace CTtoCode.Str_Form
             {
                 TextBox2.Select(_pos, keyword.Length);
                 Activate();
-                _pos = _pos - (keyword.Length);
+                _pos = _pos - 1;
             }
-            if (_pos < 0)
+            else
             {
                 MessageBox.Show("找不到" + keyword);
                 _preEnd = true;
@@ -873,9 +873,9 @@ namespace CTtoCode.Str_Form
             {
                 TextBox2.Select(_pos, keyword.Length);
                 Activate();
-                _pos = _pos - (keyword.Length);
+                _pos = _pos - 1;
             }
-            if (_pos < 0)
+            else
             {
                 MessageBox.Show("找不到" + keyword);
                 _preEnd = true;
@@ -950,6 +950,7 @@ namespace CTtoCode.Str_Form
                 t.Text = tt.Replace(ss, ques);
             }
             richTextBox7.Text = t.Text;
+            t.Dispose();
         }
 
         /// <summary>
@@ -1062,7 +1063,9 @@ namespace CTtoCode.Str_Form
             t.Text = t.Text.Replace("01 D0 ", _cncod.Lines[464].Substring(8, 1));
             t.Text = t.Text.Replace("01 E0 ", _cncod.Lines[480].Substring(8, 1));
             t.Text = t.Text.Replace("01 F0 ", _cncod.Lines[496].Substring(8, 1));
-            // The final pass treats the first ten table lines differently from the rest.
+            // The final pass treats the first ten table lines differently from the rest. Those keep
+            // the spaces between codes while they match, so a code cannot match from the middle of
+            // another; the spaces left are dropped at the end.
             for (var i = 0; i < _cncod.Lines.Length; i++)
             {
                 var o = _cncod.Lines[i];
@@ -1082,13 +1085,14 @@ namespace CTtoCode.Str_Form
                 }
                 else
                 {
-                    var tt = t.Text.Replace(" ", "");
+                    var tt = t.Text;
                     var ss = o.Substring(8, 1);
-                    var ques = o.Substring(0, 6).Replace(" ", "");
+                    var ques = o.Substring(0, 5);
                     t.Text = tt.Replace(ques, ss);
                 }
             }
-            richTextBox6.Text = t.Text;
+            richTextBox6.Text = t.Text.Replace(" ", "");
+            t.Dispose();
         }
 
         /// <summary>

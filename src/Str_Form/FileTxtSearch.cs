@@ -108,7 +108,7 @@ namespace CTtoCode.Str_Form
             // case-sensitive, so ".TXT" goes to the default program.
             if (Path.GetExtension(listBox1.SelectedItem.ToString()) != ".txt")
             {
-                Width = 631;
+                Width = 733;
                 System.Diagnostics.Process.Start(listBox1.SelectedItem.ToString());
 
                 return;

@@ -255,12 +255,12 @@ namespace CTtoCode.Str_Form
             }
             // Layout 5 rebuilds the offset row by row. Each high byte from 60 to 6F adds 256 more
             // than the one before to a base of 20400, so "00 60" gives 20400 = 4FB0, which undoes
-            // the + 4176 branch. The cases match the high byte as uppercase text, and any other
-            // high byte leaves o at 0 unless the next test applies.
+            // the + 4176 branch. The cases match the high byte upper-cased, so 6a is 6A, and any
+            // other high byte leaves o at 0 unless the next test applies.
             if (comboBox1.SelectedIndex == 5)
             {
                 int o = 0;
-                switch (textBox1.Text.Replace(" ", "").Substring(2, 2))
+                switch (textBox1.Text.Replace(" ", "").Substring(2, 2).ToUpper())
                 {
                     case "60":
                         o = 20400 + Convert.ToInt32(d, 16);

@@ -54,6 +54,7 @@ namespace CTtoCode.Str_Form
             a.Close();
             var re = new RichTextBox { Text = config };
             var language = re.Lines[0];
+            re.Dispose();
             switch (combo.SelectedIndex)
             {
                 case 0:
@@ -72,7 +73,7 @@ namespace CTtoCode.Str_Form
                     nl = config.Replace(language, "language=Turkey;");
                     break;
             }
-            var p = new StreamWriter(@"data\config.txt");
+            var p = new StreamWriter(@"data\config.txt", false, Encoding.GetEncoding("GB2312"));
             p.Write(nl);
             p.Close();
         }

@@ -102,12 +102,16 @@ namespace CTtoCode.Tests
         }
 
         [Fact]
-        public void SaveFallsBackToThe3FD10Window()
+        public void SaveFallsBackToThe3FD10Window_KeepsPlayer15_AndWithNoFreeRunSavesNothing()
         {
+            // Slot 2 holds player 15, whose byte 0F is also the end marker.
+            var record = Record.ToArray();
+            record[12] = 0x0F;
+            const string loaded = "12 34 05 06 07 08 71 1D 1E 0A 0F -- -- -- -- -- -- -- 0C -- | No.01  0A 球员10/No.02  0F 球员15/Nb.10  0C 球员12/";
             var path = Rom.Make(b =>
             {
                 BbTeam(b);
-                Rom.Fill(b, 0x3FD10, 32, 0xFF);
+                record.CopyTo(b, 0x3BB30);
             });
             var j = Rom.Open(path);
             AddPlayers ap = null;
@@ -115,12 +119,19 @@ namespace CTtoCode.Tests
             {
                 ap = OpenEditor(j);
                 Team(ap, 1);
+                Assert.Equal(loaded, State(ap));
                 Rom.ClearBackups();
+                Assert.Equal(new[] { "没有找到空地址,未保存。" }, Ui.Click(ap, "button1_Click"));
+                Assert.Equal(new byte[] { 0x20, 0xBB }, Rom.Bytes(j.Hex, Rom.Table + 8, 2));
+                Assert.Equal(new byte[16], Rom.Bytes(j.Hex, 0, 16));
+                Assert.Empty(Rom.Backups());
+
+                Rom.Fill(j.Hex, 0x3FD10, 32, 0xFF);
                 Assert.Equal(new[] { "Ok" }, Ui.Click(ap, "button1_Click"));
                 Assert.Equal(new byte[] { 0x00, 0xFD }, Rom.Bytes(j.Hex, Rom.Table + 8, 2));
-                Assert.Equal(Record, Rom.Bytes(j.Hex, 0x3FD10, 16));
+                Assert.Equal(record, Rom.Bytes(j.Hex, 0x3FD10, 16));
                 Assert.Equal("3FD10", Call(ap));
-                Assert.Equal(Loaded, State(ap));
+                Assert.Equal(loaded, State(ap));
             }
             finally
             {
@@ -146,6 +157,16 @@ namespace CTtoCode.Tests
                 Team(ap, 1);
                 Rom.ClearBackups();
                 var old = File.ReadAllBytes(path);
+
+                // With no run of 33 zero bytes nothing is moved or saved.
+                var scanned = Rom.Bytes(j.Hex, 0x78010, 8100);
+                Rom.Fill(j.Hex, 0x78010, 8100, 0x11);
+                Assert.Equal(new[] { "没有找到空地址,未保存。" }, Ui.Click(ap, "button1_Click"));
+                Assert.Equal(new byte[] { 0x20, 0xBB }, Rom.Bytes(j.Hex, Rom.Table + 8, 2));
+                Assert.Equal(new byte[16], Rom.Bytes(j.Hex, 0x10, 16));
+                Assert.Empty(Rom.Backups());
+                scanned.CopyTo(j.Hex, 0x78010);
+
                 Assert.Equal(new[] { "Ok" }, Ui.Click(ap, "button1_Click"));
                 Assert.Equal(new byte[] { 0x40, 0x50 }, Rom.Bytes(j.Hex, Rom.Table + 8, 2));
                 Assert.Equal(Record.Concat(Enumerable.Repeat((byte)0xFF, 16)), Rom.Bytes(j.Hex, 0x78050, 32));

@@ -140,6 +140,10 @@ namespace CTtoCode.Tests
             Box("richTextBox7").Text = "03 01 00 8D 01 0A 02 09";
             Assert.Empty(Press("button1_Click"));
             Assert.Equal("儁亍伊倉", Box("richTextBox6").Text);
+            // 05 10 has no line; 倴 is 02 34, not 丣 (00 23) read across the two codes.
+            Box("richTextBox7").Text = "05 10 02 34";
+            Assert.Empty(Press("button1_Click"));
+            Assert.Equal("0510倴", Box("richTextBox6").Text);
         }
 
         [Fact]

@@ -108,9 +108,10 @@ namespace CTtoCode.Tests
             Assert.Equal(new[] { "两个文件数据相同。" }, Compare(a, same));
             Assert.Equal("", _f.butongdaima.Text);
 
-            // The same path is only warned about; the second open of the file then fails.
-            Assert.Equal("两个文件路径相同。", Compare(a, a)[0]);
+            // The same path is only warned about, then compared with itself.
+            Assert.Equal(new[] { "两个文件路径相同。" }, Compare(a, a));
             Assert.Equal("", _f.butongdaima.Text);
+            Assert.Equal("一共有0处差异。", _f.label9.Text);
 
             var messages = Compare(a, missing);
             Assert.Single(messages);

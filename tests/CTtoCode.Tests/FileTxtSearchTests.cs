@@ -42,6 +42,7 @@ namespace CTtoCode.Tests
 
         public void Dispose()
         {
+            Control.CheckForIllegalCrossThreadCalls = false;
             _f.Close();
             _main.Dispose();
             Ct2Main.FormList.Clear();
@@ -65,6 +66,19 @@ namespace CTtoCode.Tests
             return _f.listBox1.Items.Cast<string>().Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray();
         }
 
+        /// <summary>
+        /// Clicks the listed file of that name, as the mouse would.
+        /// </summary>
+        private void ClickItem(string name)
+        {
+            var index = _f.listBox1.Items.Cast<string>().ToList().FindIndex(i => Path.GetFileName(i) == name);
+            _f.listBox1.SelectedIndex = index;
+            var cell = _f.listBox1.GetItemRectangle(index);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0);
+            Assert.Empty(Ui.Run(() => typeof(FileTxtSearch).GetMethod("listBox1_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(_f, new object[] { _f.listBox1, click })));
+        }
+
         [Fact]
         public void ContentSearch_FindsFilesInSubfolders_AndClickedTxtShowsEveryHitInRed()
         {
@@ -72,12 +86,7 @@ namespace CTtoCode.Tests
             Assert.Equal("2条记录.", _f.label8.Text);
             Assert.Equal("搜索完毕", _f.label4.Text);
 
-            var index = _f.listBox1.Items.Cast<string>().ToList().FindIndex(i => Path.GetFileName(i) == "a.txt");
-            _f.listBox1.SelectedIndex = index;
-            var cell = _f.listBox1.GetItemRectangle(index);
-            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0);
-            Assert.Empty(Ui.Run(() => typeof(FileTxtSearch).GetMethod("listBox1_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(_f, new object[] { _f.listBox1, click })));
+            ClickItem("a.txt");
 
             Assert.Equal(1470, _f.Width);
             var view = Ui.Get<RichTextBox>(_f, "richTextBox1");
@@ -89,11 +98,25 @@ namespace CTtoCode.Tests
             });
             var hitChars = new[] { 2, 11, 20 }.SelectMany(start => Enumerable.Range(start, 6));
             Assert.Equal(hitChars, red);
+
+            // Another file goes to the system's program, which this machine may lack; the form
+            // takes back its own width either way.
+            _f.listBox1.Items.Add(Path.Combine(_root, "needle3.dat"));
+            Record.Exception(() => ClickItem("needle3.dat"));
+            Assert.Equal(733, _f.Width);
+
+            // A file that another program holds locked is skipped.
+            using (new FileStream(Path.Combine(_root, "a.txt"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.Equal(new[] { "d.txt" }, Search(ContentMode, true, "needle"));
+            }
         }
 
         [Fact]
         public void NameAndContentSearch_FollowSubfolderOption_AndFileType()
         {
+            // The search thread leaves the window's controls to the window's own thread.
+            Control.CheckForIllegalCrossThreadCalls = true;
             Assert.Equal(new[] { "Needle1.txt", "needle2.txt" }, Search(NameMode, true, "needle"));
             Assert.Equal("Count 2", _f.label8.Text);
             Assert.Equal("搜索完毕", _f.label4.Text);

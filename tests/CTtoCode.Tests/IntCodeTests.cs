@@ -38,8 +38,9 @@ namespace CTtoCode.Tests
             Assert.Equal(new[] {"数据或数据地址不得为空."}, Ui.Click(ic, "button1_Click"));
             Assert.Equal(_s.Bytes, File.ReadAllBytes(_s.Rom));
 
-            // Typed spacing is ignored; the second address overwrites the tail of the first write.
-            Ui.Get<RichTextBox>(ic, "richTextBox1").Text = "1 234";
+            // Typed spacing and line breaks are ignored; the second address overwrites the tail of
+            // the first write.
+            Ui.Get<RichTextBox>(ic, "richTextBox1").Text = "1 2\n34";
             Assert.Equal(new[] {"写入成功"}, Ui.Click(ic, "button1_Click"));
             var expected = (byte[])_s.Bytes.Clone();
             new byte[] {0x12, 0x12, 0x34}.CopyTo(expected, 0x10);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using CTtoCode.Str_Form;
 using CTtoCode.Style_Form;
@@ -16,6 +17,7 @@ namespace CTtoCode.Tests
     {
         const string Config = @"data\config.txt";
         static readonly string[] Names = { "Chinese", "English", "Japanese", "Espanish", "Turkey" };
+        static readonly Encoding Gb2312 = Encoding.GetEncoding("GB2312");
 
         public void Dispose()
         {
@@ -24,7 +26,7 @@ namespace CTtoCode.Tests
 
         static LanguageChange Open(string config)
         {
-            File.WriteAllText(Config, config);
+            File.WriteAllText(Config, config, Gb2312);
             var f = new LanguageChange();
             Assert.Empty(Ui.Run(f.Show));
             return f;
@@ -33,11 +35,11 @@ namespace CTtoCode.Tests
         [Fact]
         public void ChoosingALanguageRewritesTheConfigAndOkShowsTheMainWindow()
         {
-            var f = Open("language=Chinese;");
+            var f = Open("language=Chinese;\n注释=中文;");
             var combo = Ui.Get<ComboBox>(f, "comboBox1");
             Assert.Equal(0, combo.SelectedIndex);
             combo.SelectedIndex = 1;
-            Assert.Equal("language=English;", File.ReadAllText(Config));
+            Assert.Equal("language=English;\n注释=中文;", File.ReadAllText(Config, Gb2312));
 
             Assert.Empty(Ui.Click(f, "button1_Click"));
             var main = Application.OpenForms.OfType<Ct2Main>().Single();

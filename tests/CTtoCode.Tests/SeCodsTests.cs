@@ -102,6 +102,7 @@ namespace CTtoCode.Tests
             Assert.Equal("aa aa", _s.Get<TextBox>("textBox1").Text);
             Assert.Equal("rom 中搜索不到 AA BB", Find("AABB"));
             Assert.Equal("rom 中搜索不到 AA BB", Find("", "请输入要查找的代码"));
+            Assert.Equal("rom 中搜索不到 ", Find("  "));
         }
 
         [Fact]
@@ -127,6 +128,8 @@ namespace CTtoCode.Tests
             Assert.Equal("", _s.Get<TextBox>("tt2").Text);
             Assert.Empty(_s.Type("tt2", "40"));
             Assert.Equal("40", _s.Get<TextBox>("tt2").Text);
+            Assert.Equal(new[] {"错误,起始地址不是十六进制数."}, _s.Type("tt1", "g"));
+            Assert.Equal("", _s.Get<TextBox>("tt1").Text);
         }
 
         [Fact]
@@ -137,6 +140,7 @@ namespace CTtoCode.Tests
             _s.Get<RadioButton>("radioButton3").Checked = true;
             Assert.Equal("28\r\n", Find("きゃア"));
             Assert.Equal("rom 中搜索不到 かア", Find("かア"));
+            Assert.Equal("rom 中搜索不到 #", Find("#"));
         }
 
         [Fact]
