@@ -707,80 +707,80 @@ namespace CTtoCode.Class
         {
             // The horizontal shift is taken off the pointer x before it is compared with the
             // unshifted column offsets.
-            Point e = new Point(_mPtCurrent.X - _leftOffset, _mPtCurrent.Y);
+            Point point = new Point(_mPtCurrent.X - _leftOffset, _mPtCurrent.Y);
             if (_byteData == null)
             {
                 return -1;
             }
-            int num = 0;
-            bool flag = false;
+            int column = 0;
+            bool found = false;
             // Row under the pointer, minus the header row.
-            int num2 = e.Y / Font.Height - 1;
+            int row = point.Y / Font.Height - 1;
             // The gaps beside the separators map to the first or last column of their area.
             // Otherwise the column is the one before the first offset at or past x: with a
             // character width of 8, x = 300 finds byte 9 at 312 and picks column 8.
-            if (e.X > _mNLeftLineOffset && e.X < _mNArrHexLeftOffset[1])
+            if (point.X > _mNLeftLineOffset && point.X < _mNArrHexLeftOffset[1])
             {
-                flag = true;
+                found = true;
             }
-            else if (e.X > _mNRightLineOffset && e.X < _mNArrAscLeftOffset[1])
+            else if (point.X > _mNRightLineOffset && point.X < _mNArrAscLeftOffset[1])
             {
-                flag = true;
+                found = true;
             }
-            else if (e.X > _mNArrHexLeftOffset[15] && e.X < _mNRightLineOffset)
+            else if (point.X > _mNArrHexLeftOffset[15] && point.X < _mNRightLineOffset)
             {
-                num = 15;
-                flag = true;
+                column = 15;
+                found = true;
             }
-            else if (e.X > _mNArrAscLeftOffset[15])
+            else if (point.X > _mNArrAscLeftOffset[15])
             {
-                num = 15;
-                flag = true;
+                column = 15;
+                found = true;
             }
             else
             {
                 for (int i = 1; i < _mNArrHexLeftOffset.Length; i++)
                 {
-                    if (_mNArrHexLeftOffset[i] >= e.X)
+                    if (_mNArrHexLeftOffset[i] >= point.X)
                     {
-                        num = i - 1;
-                        flag = true;
+                        column = i - 1;
+                        found = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
                     for (int j = 1; j < _mNArrAscLeftOffset.Length; j++)
                     {
-                        if (_mNArrAscLeftOffset[j] >= e.X)
+                        if (_mNArrAscLeftOffset[j] >= point.X)
                         {
-                            num = j - 1;
-                            flag = true;
+                            column = j - 1;
+                            found = true;
                             break;
                         }
                     }
                 }
             }
-            if (!flag)
+            if (!found)
             {
                 return -1;
             }
             // The row is clamped into the visible rows, so dragging above or below the view
             // selects the first or last visible row.
-            if (num2 > _mNLinesForDraw - 1)
+            if (row > _mNLinesForDraw - 1)
             {
-                num2 = _mNLinesForDraw - 1;
+                row = _mNLinesForDraw - 1;
             }
-            else if (num2 < 0)
+            else if (row < 0)
             {
-                num2 = 0;
+                row = 0;
             }
             // The index is row times 16 plus column; a cell past the end of the data gives -1, as
             // missing data does.
-            int num3 = (_topLineStartIndex + num2) * 16 + num;
-            if (num3 < _byteData.Length)
+            int index = (_topLineStartIndex + row) * 16 + column;
+            if (index < _byteData.Length)
             {
-                return num3;
+                return index;
             }
             return -1;
         }
