@@ -1,12 +1,13 @@
 /*
- * Searches the owning form's loaded byte array for every occurrence of a byte pattern and lists
- * the offsets where it matches, in hex, one per line. The find button builds the pattern in one of
+ * Searches the owning form's loaded byte array for every occurrence of a byte pattern and lists the
+ * offsets where it matches, in hex, one per line. The find button builds the pattern in one of
  * three ways, chosen by the radio buttons: hex typed directly, Chinese text swapped for codes from
- * a table file read at load, or Japanese text looked up greedily in the Bb dictionary. All three
- * then regroup the digits into pairs, parse them as hex, scan the data and, if asked, keep only
- * hits inside an address range. Ffs must be assigned before the form is shown, because loading and
- * every search read Ffs.Hex. Helper windows are opened through the shared Ct2Main.FormList, which
- * holds at most one of each kind, and this form removes itself from that list when it closes.
+ * a table file read at load, or Japanese text looked up greedily in the Jp2Convertor dictionary.
+ * All three then regroup the digits into pairs, parse them as hex, scan the data and, if asked,
+ * keep only hits inside an address range. Ffs must be assigned before the form is shown, because
+ * loading and every search read Ffs.Hex. Helper windows are opened through the shared
+ * Ct2Main.FormList, which holds at most one of each kind, and this form removes itself from that
+ * list when it closes.
  */
 using System;
 using System.Collections.Generic;
@@ -32,7 +33,7 @@ namespace CTtoCode.Edit_Form
         /// Lookup from text fragments to code values, used only by the Japanese search; its DictSi
         /// is assigned _ld.Jp2 in the constructor.
         /// </summary>
-        public readonly IsConvertor Bb = new IsConvertor();
+        public readonly IsConvertor Jp2Convertor = new IsConvertor();
 
         /// <summary>
         /// Holds the Chinese table text read at load; each line is read as a six-character code at
@@ -82,7 +83,7 @@ namespace CTtoCode.Edit_Form
         public SeCods()
         {
             InitializeComponent();
-            Bb.DictSi = _ld.Jp2;
+            Jp2Convertor.DictSi = _ld.Jp2;
         }
 
         /// <summary>
@@ -304,19 +305,19 @@ namespace CTtoCode.Edit_Form
                     // always advances. If both "ab" and "a" are keys, "ab" is taken as one value.
                     while (qq < he.Text.Length)
                     {
-                        if ((he.Text.Length - qq >= 3) && Bb.DictSi.ContainsKey(he.Text.Substring(qq, 3)))
+                        if ((he.Text.Length - qq >= 3) && Jp2Convertor.DictSi.ContainsKey(he.Text.Substring(qq, 3)))
                         {
-                            listStr.Add(Bb.DictSi[he.Text.Substring(qq, 3)]);
+                            listStr.Add(Jp2Convertor.DictSi[he.Text.Substring(qq, 3)]);
                             qq += 3;
                         }
-                        else if ((he.Text.Length - qq >= 2) && Bb.DictSi.ContainsKey(he.Text.Substring(qq, 2)))
+                        else if ((he.Text.Length - qq >= 2) && Jp2Convertor.DictSi.ContainsKey(he.Text.Substring(qq, 2)))
                         {
-                            listStr.Add(Bb.DictSi[he.Text.Substring(qq, 2)]);
+                            listStr.Add(Jp2Convertor.DictSi[he.Text.Substring(qq, 2)]);
                             qq += 2;
                         }
-                        else if (Bb.DictSi.ContainsKey(he.Text.Substring(qq, 1)))
+                        else if (Jp2Convertor.DictSi.ContainsKey(he.Text.Substring(qq, 1)))
                         {
-                            listStr.Add(Bb.DictSi[he.Text.Substring(qq, 1)]);
+                            listStr.Add(Jp2Convertor.DictSi[he.Text.Substring(qq, 1)]);
                             qq++;
                         }
                         else

@@ -48,14 +48,15 @@ namespace CTtoCode.Str_Form
         public static Dtaixgq F9;
 
         /// <summary>
-        /// Each converter gets its DictSi in the constructor. Aa uses _ld.En2 for the English tab
-        /// and Cc uses _ld.Jp for the first Japanese tab. The second Japanese tab splits its work:
-        /// it reads Bb2 (_ld.Jp22) when encoding and calls Bb (_ld.Jp2) when decoding.
+        /// Each converter gets its DictSi in the constructor. En2Convertor uses _ld.En2 for the
+        /// English tab and JpConvertor uses _ld.Jp for the first Japanese tab. The second Japanese
+        /// tab splits its work: it reads Jp22Convertor (_ld.Jp22) when encoding and calls
+        /// Jp2Convertor (_ld.Jp2) when decoding.
         /// </summary>
-        public readonly IsConvertor Aa = new IsConvertor();
-        public readonly IsConvertor Bb = new IsConvertor();
-        public readonly IsConvertor Bb2 = new IsConvertor();
-        public readonly IsConvertor Cc = new IsConvertor();
+        public readonly IsConvertor En2Convertor = new IsConvertor();
+        public readonly IsConvertor Jp2Convertor = new IsConvertor();
+        public readonly IsConvertor Jp22Convertor = new IsConvertor();
+        public readonly IsConvertor JpConvertor = new IsConvertor();
 
         /// <summary>
         /// Never added to Controls; it only carries the character table loaded in Code_Str_Load,
@@ -109,10 +110,10 @@ namespace CTtoCode.Str_Form
 
             // The converters receive their tables only here, so every conversion handler depends
             // on these assignments having run.
-            Cc.DictSi = _ld.Jp;
-            Aa.DictSi = _ld.En2;
-            Bb.DictSi = _ld.Jp2;
-            Bb2.DictSi = _ld.Jp22;
+            JpConvertor.DictSi = _ld.Jp;
+            En2Convertor.DictSi = _ld.En2;
+            Jp2Convertor.DictSi = _ld.Jp2;
+            Jp22Convertor.DictSi = _ld.Jp22;
         }
 
         /// <summary>
@@ -254,9 +255,9 @@ namespace CTtoCode.Str_Form
 
         /// <summary>
         /// Removes the 【 and 】 brackets before lookup, then encodes greedily. At each index it
-        /// tries a three-character key, then two, then one, taking the longest match in Bb2.DictSi.
-        /// Characters with no key are skipped without notice, so the code output can hold fewer
-        /// codes than the input has characters.
+        /// tries a three-character key, then two, then one, taking the longest match in
+        /// Jp22Convertor.DictSi. Characters with no key are skipped without notice, so the code
+        /// output can hold fewer codes than the input has characters.
         /// </summary>
         private void wenben_Click(object sender, EventArgs e)
         {
@@ -272,19 +273,19 @@ namespace CTtoCode.Str_Form
             {
                 // The remaining-length checks keep Substring inside the string; with only two
                 // characters left, just the two- and one-character tries run.
-                if (re.Length - i >= 3 && Bb2.DictSi.ContainsKey(re.Substring(i, 3)))
+                if (re.Length - i >= 3 && Jp22Convertor.DictSi.ContainsKey(re.Substring(i, 3)))
                 {
-                    q.Add(Bb2.DictSi[re.Substring(i, 3)]);
+                    q.Add(Jp22Convertor.DictSi[re.Substring(i, 3)]);
                     i += 3;
                 }
-                else if (re.Length - i >= 2 && Bb2.DictSi.ContainsKey(re.Substring(i, 2)))
+                else if (re.Length - i >= 2 && Jp22Convertor.DictSi.ContainsKey(re.Substring(i, 2)))
                 {
-                    q.Add(Bb2.DictSi[re.Substring(i, 2)]);
+                    q.Add(Jp22Convertor.DictSi[re.Substring(i, 2)]);
                     i += 2;
                 }
-                else if (Bb2.DictSi.ContainsKey(re.Substring(i, 1)))
+                else if (Jp22Convertor.DictSi.ContainsKey(re.Substring(i, 1)))
                 {
-                    q.Add(Bb2.DictSi[re.Substring(i, 1)]);
+                    q.Add(Jp22Convertor.DictSi[re.Substring(i, 1)]);
                     i++;
                 }
                 else
@@ -339,10 +340,10 @@ namespace CTtoCode.Str_Form
         }
 
         /// <summary>
-        /// Decodes TextBox2 through Bb.ToChars, not through the Bb2 table used for encoding. Input
-        /// of up to three characters, such as a single "0A" or "0A ", is decoded directly. Longer
-        /// input must contain a space; otherwise a warning asks for spaces to be added and nothing
-        /// is converted.
+        /// Decodes TextBox2 through Jp2Convertor.ToChars, not through the Jp22Convertor table used
+        /// for encoding. Input of up to three characters, such as a single "0A" or "0A ", is
+        /// decoded directly. Longer input must contain a space; otherwise a warning asks for spaces
+        /// to be added and nothing is converted.
         /// </summary>
         private void daima_Click(object sender, EventArgs e)
         {
@@ -354,7 +355,7 @@ namespace CTtoCode.Str_Form
             }
             if (TextBox2.Text.Length <= 3)
             {
-                var jp = Bb.ToChars(i);
+                var jp = Jp2Convertor.ToChars(i);
                 TextBox1.Text = jp;
                 MessageBox.Show("转换完毕~", "报告~");
             }
@@ -366,7 +367,7 @@ namespace CTtoCode.Str_Form
                 }
                 else
                 {
-                    var jp = Bb.ToChars(i);
+                    var jp = Jp2Convertor.ToChars(i);
                     TextBox1.Text = jp;
                     MessageBox.Show("转换完毕~", "报告~");
                 }
@@ -409,8 +410,8 @@ namespace CTtoCode.Str_Form
 
         /// <summary>
         /// Encodes the English tab with the same three-two-one longest-match scan against
-        /// Aa.DictSi, silently dropping unknown characters. Unlike wenben_Click, it does not strip
-        /// brackets first.
+        /// En2Convertor.DictSi, silently dropping unknown characters. Unlike wenben_Click, it does
+        /// not strip brackets first.
         /// </summary>
         private void button161_Click(object sender, EventArgs e)
         {
@@ -424,19 +425,19 @@ namespace CTtoCode.Str_Form
             var q = new List<int>();
             while (i < re.Length)
             {
-                if (re.Length - i >= 3 && Aa.DictSi.ContainsKey(re.Substring(i, 3)))
+                if (re.Length - i >= 3 && En2Convertor.DictSi.ContainsKey(re.Substring(i, 3)))
                 {
-                    q.Add(Aa.DictSi[re.Substring(i, 3)]);
+                    q.Add(En2Convertor.DictSi[re.Substring(i, 3)]);
                     i += 3;
                 }
-                else if (re.Length - i >= 2 && Aa.DictSi.ContainsKey(re.Substring(i, 2)))
+                else if (re.Length - i >= 2 && En2Convertor.DictSi.ContainsKey(re.Substring(i, 2)))
                 {
-                    q.Add(Aa.DictSi[re.Substring(i, 2)]);
+                    q.Add(En2Convertor.DictSi[re.Substring(i, 2)]);
                     i += 2;
                 }
-                else if (Aa.DictSi.ContainsKey(re.Substring(i, 1)))
+                else if (En2Convertor.DictSi.ContainsKey(re.Substring(i, 1)))
                 {
-                    q.Add(Aa.DictSi[re.Substring(i, 1)]);
+                    q.Add(En2Convertor.DictSi[re.Substring(i, 1)]);
                     i++;
                 }
                 else
@@ -471,7 +472,7 @@ namespace CTtoCode.Str_Form
                 MessageBox.Show("将去掉空格的代码转成文本会出错，请点击“追加空格”按钮再进行转换", "警告~");
                 return;
             }
-            var result = Aa.ToChars(textBox3.Text);
+            var result = En2Convertor.ToChars(textBox3.Text);
             textBox4.Text = result;
             MessageBox.Show("转换完毕~", "报告~");
         }
@@ -573,8 +574,8 @@ namespace CTtoCode.Str_Form
         }
 
         /// <summary>
-        /// Encodes the first Japanese tab against Cc.DictSi with the same longest-match scan and
-        /// output format; brackets are not stripped.
+        /// Encodes the first Japanese tab against JpConvertor.DictSi with the same longest-match
+        /// scan and output format; brackets are not stripped.
         /// </summary>
         private void button519_Click(object sender, EventArgs e)
         {
@@ -588,19 +589,19 @@ namespace CTtoCode.Str_Form
             var q = new List<int>();
             while (i < re.Length)
             {
-                if (re.Length - i >= 3 && Cc.DictSi.ContainsKey(re.Substring(i, 3)))
+                if (re.Length - i >= 3 && JpConvertor.DictSi.ContainsKey(re.Substring(i, 3)))
                 {
-                    q.Add(Cc.DictSi[re.Substring(i, 3)]);
+                    q.Add(JpConvertor.DictSi[re.Substring(i, 3)]);
                     i += 3;
                 }
-                else if (re.Length - i >= 2 && Cc.DictSi.ContainsKey(re.Substring(i, 2)))
+                else if (re.Length - i >= 2 && JpConvertor.DictSi.ContainsKey(re.Substring(i, 2)))
                 {
-                    q.Add(Cc.DictSi[re.Substring(i, 2)]);
+                    q.Add(JpConvertor.DictSi[re.Substring(i, 2)]);
                     i += 2;
                 }
-                else if (Cc.DictSi.ContainsKey(re.Substring(i, 1)))
+                else if (JpConvertor.DictSi.ContainsKey(re.Substring(i, 1)))
                 {
-                    q.Add(Cc.DictSi[re.Substring(i, 1)]);
+                    q.Add(JpConvertor.DictSi[re.Substring(i, 1)]);
                     i++;
                 }
                 else
@@ -619,7 +620,8 @@ namespace CTtoCode.Str_Form
         }
 
         /// <summary>
-        /// Decodes textBox6 through Cc.ToChars and refuses any text that contains no space.
+        /// Decodes textBox6 through JpConvertor.ToChars and refuses any text that contains no
+        /// space.
         /// </summary>
         private void button520_Click(object sender, EventArgs e)
         {
@@ -634,7 +636,7 @@ namespace CTtoCode.Str_Form
                 MessageBox.Show("将去掉空格的代码转成文本会出错，请点击“追加空格”按钮再进行转换", "警告~");
                 return;
             }
-            var result = Cc.ToChars(textBox6.Text);
+            var result = JpConvertor.ToChars(textBox6.Text);
             textBox5.Text = result;
             MessageBox.Show("转换完毕~", "报告~");
         }
