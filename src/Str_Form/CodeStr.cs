@@ -33,7 +33,7 @@ namespace CTtoCode.Str_Form
         /// list serves every CodeStr instance, and toolStripMenuItem1_Click checks it so that no
         /// new Sch window is created while one is listed.
         /// </summary>
-        public static ArrayList FormListssss =new ArrayList();
+        public static ArrayList SchFormList = new ArrayList();
         /// <summary>
         /// Overwritten with a new dialog on every click of the About item.
         /// </summary>
@@ -900,7 +900,7 @@ namespace CTtoCode.Str_Form
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
         {
             var ok = true;
-            foreach (var frm in FormListssss.OfType<Sch>())
+            foreach (var frm in SchFormList.OfType<Sch>())
             {
                 frm.Activate();
                 ok = false;
@@ -912,7 +912,7 @@ namespace CTtoCode.Str_Form
                         {
                             Owner = this
                         };
-            FormListssss.Add(f);
+            SchFormList.Add(f);
             f.Show(this);
         }
 

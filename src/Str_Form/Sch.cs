@@ -2,7 +2,7 @@
  * The search window of CodeStr's code box. 下一个 and 上一个 search forward and backward through
  * the owner's Find methods; with 区分大小写 unticked the keyword is lowered and the owner's
  * case-ignoring forms are used, which compare with the lowered text. It closes when its owner goes,
- * and closing takes it out of CodeStr.FormListssss.
+ * and closing takes it out of CodeStr.SchFormList.
  */
 using System;
 using System.ComponentModel;
@@ -55,7 +55,7 @@ namespace CTtoCode.Str_Form
 
         private void Sch_FormClosing(object sender, FormClosingEventArgs e)
         {
-            CodeStr.FormListssss.Remove(this);
+            CodeStr.SchFormList.Remove(this);
         }
 
         protected override void Dispose(bool disposing)

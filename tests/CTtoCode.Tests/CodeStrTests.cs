@@ -24,7 +24,7 @@ namespace CTtoCode.Tests
         public CodeStrTests()
         {
             Ct2Main.FormList.Clear();
-            CodeStr.FormListssss.Clear();
+            CodeStr.SchFormList.Clear();
             CodeStr.F3 = null;
             Assert.Empty(Ui.Click(_main, "codeStr_Click"));
             _cs = Ct2Main.FormList.OfType<CodeStr>().Single();
@@ -33,14 +33,14 @@ namespace CTtoCode.Tests
         public void Dispose()
         {
             CodeStr.F3?.Close();
-            foreach (var f in CodeStr.FormListssss.OfType<Form>().Concat(Ct2Main.FormList.OfType<Form>()).ToList())
+            foreach (var f in CodeStr.SchFormList.OfType<Form>().Concat(Ct2Main.FormList.OfType<Form>()).ToList())
             {
                 f.Close();
             }
             CodeStr.F2?.Dispose();
             CodeStr.F2 = null;
             Ct2Main.FormList.Clear();
-            CodeStr.FormListssss.Clear();
+            CodeStr.SchFormList.Clear();
             CodeStr.F3 = null;
             _main.Dispose();
         }
@@ -212,9 +212,9 @@ namespace CTtoCode.Tests
         {
             _cs.TextBox2.Text = "0A 1B 0A 1b";
             Assert.Empty(Press("toolStripMenuItem1_Click"));
-            var sch = CodeStr.FormListssss.OfType<Sch>().Single();
+            var sch = CodeStr.SchFormList.OfType<Sch>().Single();
             Assert.Empty(Press("toolStripMenuItem1_Click"));
-            Assert.Single(CodeStr.FormListssss);
+            Assert.Single(CodeStr.SchFormList);
 
             Func<string, List<string>> next = k => { sch.textBox1.Text = k; return Ui.Click(sch, "button1_Click"); };
             Func<string, List<string>> pre = k => { sch.textBox1.Text = k; return Ui.Click(sch, "button2_Click"); };
@@ -241,20 +241,20 @@ namespace CTtoCode.Tests
             Assert.Equal(new[] {"找不到1B"}, pre("1B"));
 
             sch.Close();
-            Assert.Empty(CodeStr.FormListssss);
+            Assert.Empty(CodeStr.SchFormList);
         }
 
         [Fact]
         public void SchOpensAgainAfterTheConverterClosedWithItOpen()
         {
             Assert.Empty(Press("toolStripMenuItem1_Click"));
-            var old = CodeStr.FormListssss.OfType<Sch>().Single();
+            var old = CodeStr.SchFormList.OfType<Sch>().Single();
             _cs.Close();
             Assert.Empty(Ui.Click(_main, "codeStr_Click"));
             var cs = Ct2Main.FormList.OfType<CodeStr>().Single();
             Assert.Empty(Ui.Click(cs, "toolStripMenuItem1_Click"));
             Assert.True(old.IsDisposed);
-            Assert.Same(cs, CodeStr.FormListssss.OfType<Sch>().Single().Owner);
+            Assert.Same(cs, CodeStr.SchFormList.OfType<Sch>().Single().Owner);
         }
 
         [Fact]
