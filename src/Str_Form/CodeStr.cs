@@ -887,7 +887,7 @@ namespace CTtoCode.Str_Form
         /// <summary>
         /// While closing, disposes the form and removes it from Ct2Main.FormList.
         /// </summary>
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void CodeStr_FormClosing(object sender, FormClosingEventArgs e)
         {
             Dispose();
             Ct2Main.FormList.Remove(this);
@@ -2058,7 +2058,7 @@ namespace CTtoCode.Str_Form
             Opacity = 0.98;
             StartPosition = FormStartPosition.CenterScreen;
             Text = "Code ←→ Str";
-            FormClosing += new FormClosingEventHandler(Form1_FormClosing);
+            FormClosing += new FormClosingEventHandler(CodeStr_FormClosing);
             Load += new EventHandler(Code_Str_Load);
             menuStrip1.ResumeLayout(false);
             menuStrip1.PerformLayout();

@@ -81,7 +81,7 @@ namespace CTtoCode.Str_Form
             }
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void FileTxtSearch_Load(object sender, EventArgs e)
         {
             // Setting index 1 fires comboBox2_SelectedIndexChanged, which fills comboBox1 before
             // its index is set on the next line.
@@ -497,7 +497,7 @@ namespace CTtoCode.Str_Form
             this.Name = "FileTxtSearch";
             this.Text = "文件文本内容搜索工具";
             this.FormClosing += new FormClosingEventHandler(this.FileTxtSearch_FormClosing);
-            this.Load += new EventHandler(this.Form1_Load);
+            this.Load += new EventHandler(this.FileTxtSearch_Load);
             this.KeyDown += new KeyEventHandler(this.FileTxtSearch_KeyDown);
             this.ResumeLayout(false);
             this.PerformLayout();
