@@ -1,10 +1,11 @@
 /*
  * Compares two files byte by byte, taking their paths from the FileCheck form F and writing the
- * results back to it. On load the form hides and runs Checkfi on the UI thread. Files of equal
+ * results back to it. On load the form hides and runs CheckFiles on the UI thread. Files of equal
  * length are read in step, and each differing offset becomes a text line holding that offset and
  * the first file's byte. The list fills F.butongdaima with a count in F.label9, and if F.checkBox2
  * is checked it is appended to a text file in FileDat together with an xdelta3 command in a .bat
- * file. Iou then starts a one-shot five-second timer that calls F.Theout and closes the form.
+ * file. StartTimerAndClose then starts a one-shot five-second timer that calls F.Theout and closes
+ * the form.
  */
 #region
 
@@ -26,7 +27,7 @@ namespace CTtoCode.Edit_Form
         /// <summary>
         ///     string默认但不同的地址0x
         /// </summary>
-        private string _okgs = "";
+        private string _differences = "";
 
         /// <summary>
         ///     这是Str_Form.File_check类
@@ -51,13 +52,13 @@ namespace CTtoCode.Edit_Form
             // The whole compare runs inside Load, so the form is hidden before the blocking work
             // starts.
             Visible = false;
-            Checkfi();
+            CheckFiles();
         }
 
         /// <summary>
         ///     检测文件代码
         /// </summary>
-        private void Checkfi()
+        private void CheckFiles()
         {
             // Cleared first so an earlier result does not linger when this compare stops early.
             F.butongdaima.Text = "";
@@ -75,7 +76,7 @@ namespace CTtoCode.Edit_Form
             {
                 // Both files are opened for reading only and leave others free to read and write,
                 // so read-only, shared or identical paths open; a missing file throws, and the
-                // catch below shows its message before Iou runs.
+                // catch below shows its message before StartTimerAndClose runs.
                 using (FileStream fs1 = new FileStream(file1Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     using (FileStream fs2 = new FileStream(file2Path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
@@ -90,7 +91,7 @@ namespace CTtoCode.Edit_Form
                         else
                         {
                             //开始读取单字节并比较
-                            string strxuan = "";
+                            string differences = "";
                             // The loop makes Length + 1 passes; on the last one both reads return
                             // -1 at end of stream and compare equal, so no extra line is added.
                             for (int i = 0; i <= fs1.Length; i++)
@@ -102,7 +103,7 @@ namespace CTtoCode.Edit_Form
                                 {
                                     // Position - 1 is the offset of the byte just read, e.g. a
                                     // first-file byte 0x41 at offset 16 gives "地址: 0x10 代码:41".
-                                    strxuan += string.Format("地址: 0x{0:X2} 代码:{1:X2} \r\n", fs2.Position - 1,
+                                    differences += string.Format("地址: 0x{0:X2} 代码:{1:X2} \r\n", fs2.Position - 1,
                                         F.File1Byte);
                                 }
                                 if (F.File1Byte == F.File2Byte && F.File1Byte != -1 && i == fs1.Length)
@@ -123,8 +124,8 @@ namespace CTtoCode.Edit_Form
                             }
 
                             // Identical paths fail this test, so the else branch runs even though
-                            // strxuan is empty.
-                            if (strxuan == "" && file1Path != file2Path && file1Path != "" && file2Path != "")
+                            // differences is empty.
+                            if (differences == "" && file1Path != file2Path && file1Path != "" && file2Path != "")
                             {
                                 MessageBox.Show(@"两个文件数据相同。");
                                 F.butongdaima.Visible = true;
@@ -133,8 +134,8 @@ namespace CTtoCode.Edit_Form
                             }
                             else
                             {
-                                F.butongdaima.Text = strxuan;
-                                _okgs = strxuan;
+                                F.butongdaima.Text = differences;
+                                _differences = differences;
                                 F.label9.Visible = true;
                                 // Every entry ends with \r\n, leaving a trailing empty line, so
                                 // one is subtracted; two differences give three lines and a count
@@ -169,8 +170,8 @@ namespace CTtoCode.Edit_Form
                                     aFile1.Close();
 
 
-                                    // With checkBox2 checked this timer and the one in Iou both
-                                    // fire, so F.Theout is called twice.
+                                    // With checkBox2 checked this timer and the one in
+                                    // StartTimerAndClose both fire, so F.Theout is called twice.
                                     var aTimer = new System.Timers.Timer(5000);
                                     aTimer.Elapsed += F.Theout;
                                     aTimer.AutoReset = false;
@@ -188,13 +189,13 @@ namespace CTtoCode.Edit_Form
             {
                 MessageBox.Show(msg.Message);
             }
-            Iou();
+            StartTimerAndClose();
         }
 
         /// <summary>
         ///     启动计时器并显示差异后关闭窗口
         /// </summary>
-        private void Iou()
+        private void StartTimerAndClose()
         {
             // System.Timers.Timer raises Elapsed on a thread-pool thread, not on the UI thread.
             var aTimer = new System.Timers.Timer(5000);
@@ -205,7 +206,7 @@ namespace CTtoCode.Edit_Form
             //启用计时器
             aTimer.Enabled = true;
             // Writes the stored text back; when nothing was stored this leaves the box empty.
-            F.butongdaima.Text = _okgs; //添加不同到文本
+            F.butongdaima.Text = _differences; //添加不同到文本
 
             // Closing right after Load does not stop the timer, which still fires five seconds
             // later.

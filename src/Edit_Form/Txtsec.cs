@@ -1,11 +1,12 @@
 /*
  * Runs a file search on a background thread from a hidden, minimized helper form, reading every
  * setting from the FileTxtSearch form F and writing results back to it. Depending on F's mode it
- * matches either file base names (DddFiles, then DddFiles2 for subfolders, via Sename) or file
- * contents (SearchFiles, then SearchFiles2, via SearchFile). The top-level methods walk the chosen
- * directory and drive F's progress bar, then hand each subfolder to the recursive variants, which
- * only add matches. Matches gather in DsListBox, are copied into F.listBox1 at the end, and the
- * form closes itself. F must be assigned before the form is shown, because Load reads it at once.
+ * matches either file base names (SearchNames, then SearchNames2 for subfolders, via SearchName) or
+ * file contents (SearchFiles, then SearchFiles2, via SearchFile). The top-level methods walk the
+ * chosen directory and drive F's progress bar, then hand each subfolder to the recursive variants,
+ * which only add matches. Matches gather in DsListBox, are copied into F.listBox1 at the end, and
+ * the form closes itself. F must be assigned before the form is shown, because Load reads it at
+ * once.
  */
 #region
 
@@ -81,8 +82,8 @@ namespace CTtoCode.Edit_Form
         {
             // textBox3 supplies the search text, textBox1 the directory and comboBox1 the
             // extension, with every "/" in the directory doubled before use.
-            DddFiles(F.textBox3.Text, F.textBox1.Text.Replace("/", "//"), F.comboBox1.Text, Tree);
-            // Read after DddFiles returns, so the count includes matches from every subfolder
+            SearchNames(F.textBox3.Text, F.textBox1.Text.Replace("/", "//"), F.comboBox1.Text, Tree);
+            // Read after SearchNames returns, so the count includes matches from every subfolder
             // level.
             OnF(() => F.label8.Text = @"Count " + DsListBox.Items.Count);
             Invoke(new MethodInvoker(Close));
@@ -150,7 +151,7 @@ namespace CTtoCode.Edit_Form
         /// <param name="strSearch">搜索文本</param>
         /// <param name="fileName">要提取的,文件名</param>
         /// <returns></returns>
-        public bool Sename(string strSearch, string fileName)
+        public bool SearchName(string strSearch, string fileName)
         {
             // Only the base name is tested, since the folder and extension are stripped, e.g.
             // "C:\dir\Report.txt" matches "port" because "REPORT" contains "PORT", but does not
@@ -311,7 +312,7 @@ namespace CTtoCode.Edit_Form
         /// <param name="strDir">处理目录</param>
         /// <param name="strExp">处理扩展名</param>
         /// <param name="tree">true/false</param>
-        public void DddFiles(string strSearch, string strDir, string strExp, bool tree)
+        public void SearchNames(string strSearch, string strDir, string strExp, bool tree)
         {
             //搜索文件
             if (strDir == "")
@@ -341,7 +342,7 @@ namespace CTtoCode.Edit_Form
                     OnF(() => F.progressBar1.Value = i + 1);
                     FileInfo fi = fis[i];
 
-                    if (Sename(strSearch, fi.FullName))
+                    if (SearchName(strSearch, fi.FullName))
                     {
                         DsListBox.Items.Add(fi.FullName.Replace("/", "//"));
                     }
@@ -363,9 +364,9 @@ namespace CTtoCode.Edit_Form
                         OnF(() => F.progressBar1.Maximum = dis.Length);
                         OnF(() => F.progressBar1.Value = i + 1);
                         DirectoryInfo di = dis[i];
-                        // Subfolders go to DddFiles2, which adds matches but leaves the progress
+                        // Subfolders go to SearchNames2, which adds matches but leaves the progress
                         // bar alone.
-                        DddFiles2(strSearch, di.FullName.Replace("/", "//"), strExp, true);
+                        SearchNames2(strSearch, di.FullName.Replace("/", "//"), strExp, true);
                     }
                 }
             }
@@ -391,7 +392,7 @@ namespace CTtoCode.Edit_Form
         /// <param name="strDir">文件目录</param>
         /// <param name="strExp">扩展名</param>
         /// <param name="tree">true/false</param>
-        public void DddFiles2(string strSearch, string strDir, string strExp, bool tree)
+        public void SearchNames2(string strSearch, string strDir, string strExp, bool tree)
         {
             //搜索文件
             if (strDir == "")
@@ -407,7 +408,7 @@ namespace CTtoCode.Edit_Form
                     // folder's files while its subfolders are still searched.
                     FileInfo[] fis = dr.GetFiles(string.Format("*.{0}", strExp));
 
-                    foreach (FileInfo di in fis.Where(t => Sename(strSearch, t.FullName)))
+                    foreach (FileInfo di in fis.Where(t => SearchName(strSearch, t.FullName)))
                     {
                         DsListBox.Items.Add(di.FullName.Replace("/", "//"));
                     }
@@ -431,7 +432,7 @@ namespace CTtoCode.Edit_Form
                     {
                         // Recursion ends only where a folder has no subfolders or cannot be
                         // listed.
-                        DddFiles2(strSearch, di.FullName.Replace("/", "//"), strExp, true);
+                        SearchNames2(strSearch, di.FullName.Replace("/", "//"), strExp, true);
                     }
                 }
             }
