@@ -381,7 +381,7 @@ namespace CTtoCode.Class
             strList.Dispose();
         }
 
-        public void SaveCb10(byte[] dz, string ssshone, ComboBox cb1, int index)
+        public void SaveCb10(byte[] dz, string romPath, ComboBox cb1, int index)
         {
             byte aVar;
             var fcSt = cb1.SelectedIndex; ;
@@ -390,10 +390,10 @@ namespace CTtoCode.Class
             new byte[] { aVar }.CopyTo(dz, index);
             
             //写入rom文件
-            Backed(ssshone,dz);
+            Backed(romPath,dz);
         }
 
-        public void SaveLb10(byte[] dz, string ssshone, ListBox cb1, int index)
+        public void SaveLb10(byte[] dz, string romPath, ListBox cb1, int index)
         {
             byte aVar;
             var fcSt = cb1.SelectedIndex; ;
@@ -402,10 +402,10 @@ namespace CTtoCode.Class
             new byte[] { aVar }.CopyTo(dz, index);
             
             //写入rom文件
-            Backed(ssshone, dz);
+            Backed(romPath, dz);
         }
 
-        public void SaveTb0(byte[] dz, string ssshone, TrackBar cb1, int index)
+        public void SaveTb0(byte[] dz, string romPath, TrackBar cb1, int index)
         {
             byte aVar;
             var fcSt = cb1.Value;
@@ -414,41 +414,41 @@ namespace CTtoCode.Class
             new byte[] { aVar }.CopyTo(dz, index);
 
             //写入rom文件
-            Backed(ssshone, dz);
+            Backed(romPath, dz);
         }
-        public void SaveCb16(byte[] dz, string ssshone, ComboBox cb1, int index)
+        public void SaveCb16(byte[] dz, string romPath, ComboBox cb1, int index)
         {
             //字节
             var newReal = Convert.ToByte(Convert.ToInt32(cb1.SelectedItem.ToString().Substring(0, 2), 16).ToString(CultureInfo.InvariantCulture));
             new byte[] { newReal }.CopyTo(dz, index);
             
             //写入rom文件
-            Backed(ssshone, dz);
+            Backed(romPath, dz);
         }
 
-        public void SaveTxt10(byte[] dz, string ssshone, TextBox cb1, int index)
+        public void SaveTxt10(byte[] dz, string romPath, TextBox cb1, int index)
         {
             //字节
             var newret = Convert.ToByte(Convert.ToInt32(cb1.Text, 10).ToString(CultureInfo.InvariantCulture));
             new byte[] { newret }.CopyTo(dz, index);
             
             //写入rom文件
-            Backed(ssshone, dz);
+            Backed(romPath, dz);
         }
-        public void SaveTxt16(byte[] dz, string ssshone, TextBox cb1, int index)
+        public void SaveTxt16(byte[] dz, string romPath, TextBox cb1, int index)
         {
             //字节
             var newret = Convert.ToByte(Convert.ToInt32(cb1.Text, 16).ToString(CultureInfo.InvariantCulture));
             new byte[] { newret }.CopyTo(dz, index);
             
             //写入rom文件
-            Backed(ssshone, dz);
+            Backed(romPath, dz);
         }
-        public void SaveCbl10(byte[] dz, string ssshone, byte[] byt, int index)
+        public void SaveCbl10(byte[] dz, string romPath, byte[] byt, int index)
         {
             byt.CopyTo(dz, index);
             //写入rom文件
-            Backed(ssshone,dz);
+            Backed(romPath,dz);
         }
 
         /// <summary>
@@ -457,15 +457,15 @@ namespace CTtoCode.Class
         /// <param name="hp"></param>
         /// <param name="dz"></param>
         /// <param name="index"></param>
-        /// <param name="ssshone"></param>
-        public void SaveHpLow( string hp, byte[] dz, int index, string ssshone)
+        /// <param name="romPath"></param>
+        public void SaveHpLow( string hp, byte[] dz, int index, string romPath)
         {
             byte tt1 = Convert.ToByte(hp);
            new byte[] {tt1, 0x00}.CopyTo(dz, index);
             //写入rom文件
-            Backed(ssshone, dz);
+            Backed(romPath, dz);
         }
-        public void SaveHpHight( string hp, byte[] dz, int index, string ssshone)
+        public void SaveHpHight( string hp, byte[] dz, int index, string romPath)
         {
             var str1 = Convert.ToInt32(hp,10);
             string hexstr = str1.ToString("X3");
@@ -481,18 +481,18 @@ namespace CTtoCode.Class
             
             
             //写入rom文件
-            Backed(ssshone, dz);
+            Backed(romPath, dz);
         }
-        public void Save2_1Low(string hp, string hp2,  byte[] dz, int index, string ssshone)
+        public void Save2_1Low(string hp, string hp2,  byte[] dz, int index, string romPath)
         {
             var tt1 = Convert.ToByte(Convert.ToInt32(hp, 16));
             var tt2 = Convert.ToByte(Convert.ToInt32(hp2, 16));
             new byte[] { tt1, tt2 }.CopyTo(dz, index);
             
             //写入rom文件
-            Backed(ssshone, dz);
+            Backed(romPath, dz);
         }
-        public void Save2_1Hight(string hp, string hp2, byte[] dz, int index, string ssshone)
+        public void Save2_1Hight(string hp, string hp2, byte[] dz, int index, string romPath)
         {
             var str1 = Convert.ToInt32(hp, 10);
             string hexstr = str1.ToString("X2");
@@ -507,9 +507,9 @@ namespace CTtoCode.Class
             new byte[] { tt2, tt1 }.CopyTo(dz, index);
            
             //写入rom文件
-            Backed(ssshone, dz);
+            Backed(romPath, dz);
         }
-        public void SaveSkillHeadListBox(byte[] dz, string ssshone, ListBox cb1, int index)
+        public void SaveSkillHeadListBox(byte[] dz, string romPath, ListBox cb1, int index)
         {
             //字节
             var hex5 = Convert.ToByte(cb1.Text.Substring(0, 2), 16);
@@ -525,9 +525,9 @@ namespace CTtoCode.Class
             byte5.CopyTo(dz, index -1);
             
             //写入rom文件
-            Backed(ssshone, dz);
+            Backed(romPath, dz);
         }
-         public void SaveSkillHeadListBoxBug(byte[] dz, string ssshone, ListBox cb1, int index,ListBox lb2)
+         public void SaveSkillHeadListBoxBug(byte[] dz, string romPath, ListBox cb1, int index,ListBox lb2)
         {
             //字节
             var hex5 = Convert.ToByte(cb1.Text.Substring(0, 2), 16);
@@ -554,7 +554,7 @@ namespace CTtoCode.Class
                      }
                      byte5.CopyTo(dz, index - 1);
                      //写入rom文件
-                     Backed(ssshone, dz);
+                     Backed(romPath, dz);
                  }
              //判断为休息技能
              if (lb2.Text.Substring(0, 2) == "41" || lb2.Text.Substring(0, 2) == "43"
@@ -578,7 +578,7 @@ namespace CTtoCode.Class
                  }
                  byte5.CopyTo(dz, index - 1);
                  //写入rom文件
-                 Backed(ssshone, dz);
+                 Backed(romPath, dz);
              }
 
             if (lb2.Text.Substring(0,3) == "13 ")
@@ -593,7 +593,7 @@ namespace CTtoCode.Class
                 }
                 byte5.CopyTo(dz, index - 1);
                 //写入rom文件
-                Backed(ssshone, dz);
+                Backed(romPath, dz);
             }
 
             if (lb2.Text.Substring(0, 3) == "12 ")
@@ -608,28 +608,28 @@ namespace CTtoCode.Class
                 }
                 byte5.CopyTo(dz, index - 1);
                 //写入rom文件
-                Backed(ssshone, dz);
+                Backed(romPath, dz);
             }
         }
-        public void SaveLb(byte[] dz, string ssshone, ListBox cb1, int index)
+        public void SaveLb(byte[] dz, string romPath, ListBox cb1, int index)
         {
             //字节
             var hex5 = Convert.ToByte(cb1.Text.Substring(0, 2), 16);
 
             new byte[] { hex5 }.CopyTo(dz, index);
             //写入rom文件
-            Backed(ssshone, dz);
+            Backed(romPath, dz);
         }
-        public void SaveTxtBox10(byte[] dz, string ssshone, TextBox tb1, int index)
+        public void SaveTxtBox10(byte[] dz, string romPath, TextBox tb1, int index)
         {
             //字节
             var newret = Convert.ToByte(Convert.ToInt32(tb1.Text, 10).ToString(CultureInfo.InvariantCulture));
             new byte[] { newret }.CopyTo(dz, index);
             
             //写入rom文件
-            Backed(ssshone, dz);
+            Backed(romPath, dz);
         }
-        public void SaveSmall255(byte[] dz, int index, string ssshone, string str)
+        public void SaveSmall255(byte[] dz, int index, string romPath, string str)
         {
             string str1 = dz[index].ToString("X2");
             string str2 = dz[index+1].ToString("X2");
@@ -641,18 +641,18 @@ namespace CTtoCode.Class
                 var str3 = Convert.ToByte(str);
                 var byt = Convert.ToByte(i38Add);
                 new byte[] { str3, byt }.CopyTo(dz, index);
-                Backed(ssshone, dz);
+                Backed(romPath, dz);
             }
             else
             {
                 var tt1 = Convert.ToByte(str);
                 new byte[] { tt1 }.CopyTo(dz, index);
-                Backed(ssshone, dz);
+                Backed(romPath, dz);
             }
             
            
         }
-        public void SaveBig255(byte[] dz, int index, string ssshone, string str)
+        public void SaveBig255(byte[] dz, int index, string romPath, string str)
         {
             var str1 = Convert.ToInt32(str, 10);
             string hexstr = str1.ToString("X2");
@@ -667,7 +667,7 @@ namespace CTtoCode.Class
             {
                 var tt1 = Convert.ToByte(fir3);
                 new byte[] { tt1 }.CopyTo(dz, index);
-                Backed(ssshone, dz);
+                Backed(romPath, dz);
             }
             else
             {
@@ -675,10 +675,10 @@ namespace CTtoCode.Class
                 var str3 = Convert.ToByte(fir3);
                 var byt = Convert.ToByte(i38Add);
                 new byte[] { str3, byt }.CopyTo(dz, index);
-                Backed(ssshone, dz);
+                Backed(romPath, dz);
             }
         }
-        public void SaveFormation(byte[] dz, int index, string ssshone, ComboBox cb1, ComboBox cb2)
+        public void SaveFormation(byte[] dz, int index, string romPath, ComboBox cb1, ComboBox cb2)
         {
             var str1 = cb1.SelectedIndex.ToString(CultureInfo.InvariantCulture);
             var str2 = cb2.SelectedIndex.ToString(CultureInfo.InvariantCulture);
@@ -686,22 +686,22 @@ namespace CTtoCode.Class
             new byte[] { byt }.CopyTo(dz, index);
             
             //写入rom文件
-            Backed(ssshone, dz);
+            Backed(romPath, dz);
         }
         
         /// <summary>
         /// 保存文件
         /// </summary>
-        /// <param name="ss">保存文件地址</param>
+        /// <param name="romPath">保存文件地址</param>
         /// <param name="hex">数据</param>
-        public void Backed(string ss, byte[] hex)
+        public void Backed(string romPath, byte[] hex)
         {
             DateTime now = DateTime.Now;
             if (!File.Exists("Rom_backups/" + now.ToLocalTime().ToString(CultureInfo.InvariantCulture).Replace("/", "_").Replace(" ", "_").Replace(":", "_") + ".nes"))
             {
-                File.Copy(ss, "Rom_backups/" + now.ToLocalTime().ToString(CultureInfo.InvariantCulture).Replace("/", "_").Replace(" ", "_").Replace(":", "_") + ".nes");
+                File.Copy(romPath, "Rom_backups/" + now.ToLocalTime().ToString(CultureInfo.InvariantCulture).Replace("/", "_").Replace(" ", "_").Replace(":", "_") + ".nes");
             }
-            FileStream fs = new FileStream(ss, FileMode.Create, FileAccess.ReadWrite);
+            FileStream fs = new FileStream(romPath, FileMode.Create, FileAccess.ReadWrite);
             fs.Write(hex, 0, hex.Length);
             fs.Flush();
             fs.Close();

@@ -1,10 +1,10 @@
 /*
- * Edits one team's record inside the byte image held in F.Hex. Choosing a team in comboBox1 reads
- * a two-byte pointer (low byte first) from the table at Treamdz. That pointer is turned into an
- * image offset by rules that depend on the edition and on the Ram flags, and the formation, role,
- * corner-kick and numbered-slot boxes are filled from the record found there. Saving rebuilds the
- * record as a hex string from those boxes, converts it with AddSpace and Strtobyte, and writes it
- * either in place or into a newly found blank run, redirecting the pointer to it. The save side
+ * Edits one team's record inside the byte image held in F.Hex. Choosing a team in comboBox1 reads a
+ * two-byte pointer (low byte first) from the table at TeamPointerTable. That pointer is turned into
+ * an image offset by rules that depend on the edition and on the Ram flags, and the formation,
+ * role, corner-kick and numbered-slot boxes are filled from the record found there. Saving rebuilds
+ * the record as a hex string from those boxes, converts it with AddSpace and Strtobyte, and writes
+ * it either in place or into a newly found blank run, redirecting the pointer to it. The save side
  * must produce pointers that the load side decodes back to the same offset. After a save the
  * selections are re-raised so every box reloads from the changed bytes.
  */
@@ -21,7 +21,7 @@ namespace CTtoCode.Edit_Form
         /// Start of the team pointer table: each team owns two bytes, low byte first, at 244418 +
         /// (team number − 1) × 2, so team 12 uses offsets 244440 and 244441.
         /// </summary>
-        private const int Treamdz = 244418;
+        private const int TeamPointerTable = 244418;
         /// <summary>
         /// Shared loader; it fills the combo boxes from the text files, and after a save it
         /// receives F.Home and F.Hex through Backed.
@@ -137,7 +137,7 @@ namespace CTtoCode.Edit_Form
             // The team number is the first two characters of the item, parsed as decimal: an item
             // starting with 05 gives 244418 + 4 × 2 = 244426. Text that does not start with two
             // digits makes int.Parse throw.
-            var offset1 = Treamdz + (int.Parse(comboBox1.SelectedItem.ToString().Substring(0, 2)) - 1)*2;
+            var offset1 = TeamPointerTable + (int.Parse(comboBox1.SelectedItem.ToString().Substring(0, 2)) - 1)*2;
             var h1 = F.Hex[offset1];
             var h2 = F.Hex[offset1 + 1];
 
@@ -735,7 +735,7 @@ namespace CTtoCode.Edit_Form
             var teamIndex = comboBox1.SelectedIndex;
             // Same pointer slot as on the read path, read fresh from F.Hex so the branches below
             // see the current location.
-            var offset1 = Treamdz + (int.Parse(comboBox1.SelectedItem.ToString().Substring(0, 2)) - 1)*2;
+            var offset1 = TeamPointerTable + (int.Parse(comboBox1.SelectedItem.ToString().Substring(0, 2)) - 1)*2;
             var h1 = F.Hex[offset1];
             var h2 = F.Hex[offset1 + 1];
 
@@ -852,7 +852,7 @@ namespace CTtoCode.Edit_Form
                     // maps back to 0x78010 through its 0x73000 base. Offsets in this scan range
                     // always give four hex digits (0x5000 to 0x6F7F), which the two-character
                     // split needs.
-                    var tixeOK = dizhi;
+                    var freeOffset = dizhi;
                     dizhi = dizhi - 0x73000 - 16;
                     var h = dizhi.ToString("X2").Substring(0, 2);
                     var y = Convert.ToInt32(dizhi.ToString("X2").Substring(2, 2), 16);
@@ -866,8 +866,8 @@ namespace CTtoCode.Edit_Form
                             255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255,
                             255, 255, 255, 255, 255, 255,
                             255, 255, 255, 255, 255, 255, 255
-                        }.CopyTo(F.Hex, tixeOK);
-                    Strtobyte(texts, ' ').CopyTo(F.Hex, tixeOK);
+                        }.CopyTo(F.Hex, freeOffset);
+                    Strtobyte(texts, ' ').CopyTo(F.Hex, freeOffset);
                 }
                 // A record that was already moved (high digit 5 or 6) is rewritten at its current
                 // offset, computed as on the read path.
@@ -959,7 +959,7 @@ namespace CTtoCode.Edit_Form
                     // Pointer form is offset − 0x30000 − 16: 0x3BD10 gives 0xBD00, stored as 0x00
                     // then 0xBD, and 0x3FD10 gives 0xFD00. High digits B and F both read back
                     // through the 0x30000 base.
-                    var tixeOK = dizhi;
+                    var freeOffset = dizhi;
                     dizhi = dizhi - 0x30000 - 16;
                     var hex = dizhi.ToString("X2").Substring(0, 2);
                     var hy = Convert.ToInt32(dizhi.ToString("X2").Substring(2, 2), 16);
@@ -968,8 +968,8 @@ namespace CTtoCode.Edit_Form
                     // Zeroes the 32 bytes before writing, so any bytes past a shorter record are 0
                     // instead of the 0xFF the scan looks for, and a later scan will not reuse
                     // them.
-                    new byte[32].CopyTo(F.Hex, tixeOK);
-                    Strtobyte(texts, ' ').CopyTo(F.Hex, tixeOK);
+                    new byte[32].CopyTo(F.Hex, freeOffset);
+                    Strtobyte(texts, ' ').CopyTo(F.Hex, freeOffset);
                 }
                 // Records already in the BD to BF or FD to FF areas are overwritten in place at
                 // the read path's offset.

@@ -19,7 +19,7 @@ namespace CTtoCode.Edit_Form {
     public class IntCode : FormBase {
         private readonly LoadCode _ldc = new LoadCode();
         public SeCods Ffs;
-        public string Romlik;
+        public string Romlink;
         public byte[] TheHex;
 
         private IContainer components;
@@ -63,7 +63,7 @@ namespace CTtoCode.Edit_Form {
         private void IntCode_Load(object sender, EventArgs e) {
             // TheHex refers to the same array as Ffs.TdHex, so writes made here change that array
             // too.
-            Romlik = Ffs.Romlink;
+            Romlink = Ffs.Romlink;
             TheHex = Ffs.TdHex;
         }
 
@@ -81,7 +81,7 @@ namespace CTtoCode.Edit_Form {
             // end of the array, throws before Backed is reached.
             foreach (var j in from t in textBox1.Lines where t != "" select t)
                 Strtobyte(h.Text, ' ').CopyTo(TheHex, Convert.ToInt32(j, 16));
-            _ldc.Backed(Romlik, TheHex);
+            _ldc.Backed(Romlink, TheHex);
             MessageBox.Show("写入成功");
         }
 

@@ -24,7 +24,7 @@ namespace CTtoCode.Edit_Form
         /// <summary>
         /// Start of the team pointer table, two bytes a team, as AddPlayers reads it.
         /// </summary>
-        private const int Treamdz = 244418;
+        private const int TeamPointerTable = 244418;
         private readonly LoadCode _ldc = new LoadCode();
 
         public byte[] Hex;
@@ -108,7 +108,7 @@ namespace CTtoCode.Edit_Form
         private void duiwu_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (Hex == null || duiwu.SelectedItem == null) return;
-            var offset = Treamdz + (int.Parse(duiwu.SelectedItem.ToString().Substring(0, 2)) - 1)*2;
+            var offset = TeamPointerTable + (int.Parse(duiwu.SelectedItem.ToString().Substring(0, 2)) - 1)*2;
             hexBox1.SelectedDataIndex = offset;
             hexBox1.SelectionStartIndex = offset;
             hexBox1.SelectionEndIndex = offset + 1;
@@ -141,7 +141,7 @@ namespace CTtoCode.Edit_Form
 
         private void button3_Click(object sender, EventArgs e)
         {
-            LogoFix.Dddx = this;
+            LogoFix.RomEditor = this;
             new LogoFix(Hex, Home, Path.GetFileName(Home)).ShowDialog();
         }
 

@@ -13,9 +13,9 @@ using CTtoCode.Style_Form;
 
 namespace CTtoCode.Edit_Form {
     public class LogoFix : FormBase {
-        public static Jtaixgq Dddx;
+        public static Jtaixgq RomEditor;
         public string Home;
-        public string Shome;
+        public string RomName;
         public byte[] Xdaima;
         private readonly LoadCode _ldc = new LoadCode();
 
@@ -24,14 +24,14 @@ namespace CTtoCode.Edit_Form {
         private Button button3;
 
         /// <summary>
-        /// m becomes the working image that both buttons modify, and x is the path later given to
-        /// Backed.
+        /// rom becomes the working image that both buttons modify, and path is the path later given
+        /// to Backed.
         /// </summary>
-        public LogoFix(byte[] m, string x, string w) {
+        public LogoFix(byte[] rom, string path, string name) {
             InitializeComponent();
-            Xdaima = m;
-            Home = x;
-            Shome = w;
+            Xdaima = rom;
+            Home = path;
+            RomName = name;
         }
 
         private void button2_Click(object sender, EventArgs e) {

@@ -30,11 +30,11 @@ namespace CTtoCode.Str_Form
         /// Stays false until LanguageChange_Load has selected the stored language, so that first
         /// selection does not rewrite the config file.
         /// </summary>
-        private bool _x;
+        private bool _loaded;
 
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (_x)
+            if (_loaded)
             {
                 SetLanguage(comboBox1);
             }
@@ -105,7 +105,7 @@ namespace CTtoCode.Str_Form
                     comboBox1.SelectedIndex = 4;
                     break;
             }
-            _x = true;
+            _loaded = true;
 
         }
 

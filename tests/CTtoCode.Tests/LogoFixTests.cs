@@ -55,7 +55,7 @@ namespace CTtoCode.Tests
                 Rom.ClearBackups();
                 var old = File.ReadAllBytes(path);
                 Assert.Equal(new[] { "OK" }, Fix(j, "button3"));
-                Assert.Same(j, LogoFix.Dddx);
+                Assert.Same(j, LogoFix.RomEditor);
                 Assert.Equal(0xEE, j.Hex[0x11154]);
                 Assert.Equal(Tiles(126), Rom.Bytes(j.Hex, 0x11155, 127));
                 Assert.Equal(old, Rom.Backups().Single());
