@@ -37,21 +37,21 @@ namespace CTtoCode.Edit_Form {
         private void button2_Click(object sender, EventArgs e) {
             // The relative path resolves against the process working directory. The whole file is
             // copied starting at offset 0x11155, so it must fit inside Xdaima after that offset.
-            var ddds = new FileStream("data\\Tile\\128_64.hex", FileMode.Open);
-            var fs = new byte[ddds.Length];
-            ddds.Read(fs, 0, Convert.ToInt32(ddds.Length));
-            ddds.Close();
-            fs.CopyTo(Xdaima, 0x11155);
+            var file = new FileStream("data\\Tile\\128_64.hex", FileMode.Open);
+            var tiles = new byte[file.Length];
+            file.Read(tiles, 0, Convert.ToInt32(file.Length));
+            file.Close();
+            tiles.CopyTo(Xdaima, 0x11155);
             _ldc.Backed(Home, Xdaima);
             MessageBox.Show("OK");
         }
 
         private void button3_Click(object sender, EventArgs e) {
-            var ddds = new FileStream("data\\Tile\\168_48.hex", FileMode.Open);
-            var fs = new byte[ddds.Length];
-            ddds.Read(fs, 0, Convert.ToInt32(ddds.Length));
-            ddds.Close();
-            fs.CopyTo(Xdaima, 0x11155);
+            var file = new FileStream("data\\Tile\\168_48.hex", FileMode.Open);
+            var tiles = new byte[file.Length];
+            file.Read(tiles, 0, Convert.ToInt32(file.Length));
+            file.Close();
+            tiles.CopyTo(Xdaima, 0x11155);
             _ldc.Backed(Home, Xdaima);
             MessageBox.Show("OK");
         }
