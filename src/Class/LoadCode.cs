@@ -383,11 +383,7 @@ namespace CTtoCode.Class
 
         public void SaveCb10(byte[] dz, string romPath, ComboBox cb1, int index)
         {
-            byte aVar;
-            var fcSt = cb1.SelectedIndex; ;
-            fcSt = Convert.ToInt32(fcSt.ToString(CultureInfo.InvariantCulture),10);
-            aVar = Convert.ToByte(fcSt.ToString(CultureInfo.InvariantCulture));
-            new byte[] { aVar }.CopyTo(dz, index);
+            new byte[] { Convert.ToByte(cb1.SelectedIndex) }.CopyTo(dz, index);
             
             //写入rom文件
             Backed(romPath,dz);
@@ -395,11 +391,7 @@ namespace CTtoCode.Class
 
         public void SaveLb10(byte[] dz, string romPath, ListBox cb1, int index)
         {
-            byte aVar;
-            var fcSt = cb1.SelectedIndex; ;
-            fcSt = Convert.ToInt32(fcSt.ToString(CultureInfo.InvariantCulture), 10);
-            aVar = Convert.ToByte(fcSt.ToString(CultureInfo.InvariantCulture));
-            new byte[] { aVar }.CopyTo(dz, index);
+            new byte[] { Convert.ToByte(cb1.SelectedIndex) }.CopyTo(dz, index);
             
             //写入rom文件
             Backed(romPath, dz);
@@ -407,11 +399,7 @@ namespace CTtoCode.Class
 
         public void SaveTb0(byte[] dz, string romPath, TrackBar cb1, int index)
         {
-            byte aVar;
-            var fcSt = cb1.Value;
-            fcSt = Convert.ToInt32(fcSt.ToString(CultureInfo.InvariantCulture), 10);
-            aVar = Convert.ToByte(fcSt.ToString(CultureInfo.InvariantCulture));
-            new byte[] { aVar }.CopyTo(dz, index);
+            new byte[] { Convert.ToByte(cb1.Value) }.CopyTo(dz, index);
 
             //写入rom文件
             Backed(romPath, dz);
@@ -419,7 +407,7 @@ namespace CTtoCode.Class
         public void SaveCb16(byte[] dz, string romPath, ComboBox cb1, int index)
         {
             //字节
-            var newReal = Convert.ToByte(Convert.ToInt32(cb1.SelectedItem.ToString().Substring(0, 2), 16).ToString(CultureInfo.InvariantCulture));
+            var newReal = Convert.ToByte(Convert.ToInt32(cb1.SelectedItem.ToString().Substring(0, 2), 16));
             new byte[] { newReal }.CopyTo(dz, index);
             
             //写入rom文件
@@ -429,7 +417,7 @@ namespace CTtoCode.Class
         public void SaveTxt10(byte[] dz, string romPath, TextBox cb1, int index)
         {
             //字节
-            var newret = Convert.ToByte(Convert.ToInt32(cb1.Text, 10).ToString(CultureInfo.InvariantCulture));
+            var newret = Convert.ToByte(Convert.ToInt32(cb1.Text, 10));
             new byte[] { newret }.CopyTo(dz, index);
             
             //写入rom文件
@@ -438,7 +426,7 @@ namespace CTtoCode.Class
         public void SaveTxt16(byte[] dz, string romPath, TextBox cb1, int index)
         {
             //字节
-            var newret = Convert.ToByte(Convert.ToInt32(cb1.Text, 16).ToString(CultureInfo.InvariantCulture));
+            var newret = Convert.ToByte(Convert.ToInt32(cb1.Text, 16));
             new byte[] { newret }.CopyTo(dz, index);
             
             //写入rom文件
@@ -476,7 +464,7 @@ namespace CTtoCode.Class
 
 
             byte tt1 = Convert.ToByte(fir2);
-            byte tt2 = Convert.ToByte(int.Parse(fir3.ToString(CultureInfo.InvariantCulture)));
+            byte tt2 = Convert.ToByte(fir3);
             new byte[] { tt2, tt1 }.CopyTo(dz, index);
             
             
@@ -503,7 +491,7 @@ namespace CTtoCode.Class
 
 
             var tt1 = Convert.ToByte(Convert.ToInt32(hp2 + fir2, 16));
-            var tt2 = Convert.ToByte(int.Parse(fir3.ToString(CultureInfo.InvariantCulture)));
+            var tt2 = Convert.ToByte(fir3);
             new byte[] { tt2, tt1 }.CopyTo(dz, index);
            
             //写入rom文件
@@ -623,7 +611,7 @@ namespace CTtoCode.Class
         public void SaveTxtBox10(byte[] dz, string romPath, TextBox tb1, int index)
         {
             //字节
-            var newret = Convert.ToByte(Convert.ToInt32(tb1.Text, 10).ToString(CultureInfo.InvariantCulture));
+            var newret = Convert.ToByte(Convert.ToInt32(tb1.Text, 10));
             new byte[] { newret }.CopyTo(dz, index);
             
             //写入rom文件
@@ -913,7 +901,7 @@ namespace CTtoCode.Class
             {
                 tr.Enabled = true;
             }
-            if (cb.Checked != true)
+            if (!cb.Checked)
             {
                 tr.Enabled = false;
             }

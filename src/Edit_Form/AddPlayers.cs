@@ -698,9 +698,7 @@ namespace CTtoCode.Edit_Form
             var bt = new byte[strs.Length];
             for (var i = 0; i < strs.Length; i++)
             {
-                var temp = Convert.ToInt32(strs[i], 16);
-                var b = Convert.ToByte(temp);
-                bt[i] = b;
+                bt[i] = Convert.ToByte(Convert.ToInt32(strs[i], 16));
             }
             return bt;
         }
@@ -925,7 +923,7 @@ namespace CTtoCode.Edit_Form
                     }
                     // Fallback window: the first start from 0x3FD10 that has 32 consecutive 0xFF
                     // bytes.
-                    if (tisok == false)
+                    if (!tisok)
                     {
                         for (var i = 0; i < 700; i++)
                         {

@@ -115,7 +115,7 @@ namespace CTtoCode.Edit_Form
                                 // When F.checkBox1 is unchecked, progress is shown as a rounded
                                 // percent, e.g. 50 of 200 bytes gives "25%", and DoEvents lets the
                                 // label repaint during the loop.
-                                if (F.checkBox1.Checked == false)
+                                if (!F.checkBox1.Checked)
                                 {
                                     F.label1.Visible = true;
                                     F.label1.Text = (fs1.Length == 0 ? 100 : i/((float) fs1.Length)*100).ToString("F0") + @"%";
@@ -152,8 +152,7 @@ namespace CTtoCode.Edit_Form
                                     FileStream aFile = new FileStream(string.Format("FileDat\\{0}.txt",
                                         F.textBox1.Text), FileMode.Append);
                                     var sw = new StreamWriter(aFile, Encoding.UTF8);
-                                    string sss = F.butongdaima.Text;
-                                    sw.Write(sss);
+                                    sw.Write(F.butongdaima.Text);
                                     sw.Close();
                                     aFile.Close();
                                     F.label1.Visible = true;

@@ -89,9 +89,7 @@ namespace CTtoCode.Edit_Form {
             var b = str.Split(dbc);
             var heX = new byte[b.Length];
             for (var i = 0; i < b.Length; i++) {
-                var aa = Convert.ToInt32(b[i], 16);
-                var bb = Convert.ToByte(aa);
-                heX[i] = bb;
+                heX[i] = Convert.ToByte(Convert.ToInt32(b[i], 16));
             }
             return heX;
         }

@@ -150,8 +150,7 @@ namespace CTtoCode.Edit_Form
             var bb = new byte[strr.Length];
             for (var i = 0; i < strr.Length; i++)
             {
-                var vvb = Convert.ToByte(Convert.ToInt32(strr[i], 16));
-                bb[i] = vvb;
+                bb[i] = Convert.ToByte(Convert.ToInt32(strr[i], 16));
             }
             return bb;
         }

@@ -226,11 +226,11 @@ namespace CTtoCode.Str_Form
 
         private void button158_Click(object sender, EventArgs e)
         {
-            var i = TextBox1.Text;
-            if (i.Contains(" "))
+            var text = TextBox1.Text;
+            if (text.Contains(" "))
             {
-                i = i.Replace(" ", "");
-                TextBox1.Text = i;
+                text = text.Replace(" ", "");
+                TextBox1.Text = text;
                 MessageBox.Show("已去掉文本中的空格~", "报告~");
             }
             else
@@ -326,11 +326,11 @@ namespace CTtoCode.Str_Form
         /// </summary>
         private void button101_Click(object sender, EventArgs e)
         {
-            var i = TextBox2.Text;
-            if (i.Contains(" "))
+            var text = TextBox2.Text;
+            if (text.Contains(" "))
             {
-                i = i.Replace(" ", "");
-                TextBox2.Text = i;
+                text = text.Replace(" ", "");
+                TextBox2.Text = text;
                 MessageBox.Show("已去掉代码中的空格~", "报告~");
             }
             else
@@ -347,28 +347,26 @@ namespace CTtoCode.Str_Form
         /// </summary>
         private void daima_Click(object sender, EventArgs e)
         {
-            var i = TextBox2.Text;
-            if (i == "")
+            var text = TextBox2.Text;
+            if (text == "")
             {
                 MessageBox.Show("亲~代码框没任何数据，请勿乱按！", "提示！");
                 return;
             }
             if (TextBox2.Text.Length <= 3)
             {
-                var jp = Jp2Convertor.ToChars(i);
-                TextBox1.Text = jp;
+                TextBox1.Text = Jp2Convertor.ToChars(text);
                 MessageBox.Show("转换完毕~", "报告~");
             }
             else
             {
-                if (i.IndexOf(" ", StringComparison.Ordinal) < 0)
+                if (text.IndexOf(" ", StringComparison.Ordinal) < 0)
                 {
                     MessageBox.Show("将去掉空格的代码转成文本会出错，请点击“追加空格”按钮再进行转换", "警告~");
                 }
                 else
                 {
-                    var jp = Jp2Convertor.ToChars(i);
-                    TextBox1.Text = jp;
+                    TextBox1.Text = Jp2Convertor.ToChars(text);
                     MessageBox.Show("转换完毕~", "报告~");
                 }
             }
@@ -393,13 +391,13 @@ namespace CTtoCode.Str_Form
         /// </summary>
         private void button281_Click(object sender, EventArgs e)
         {
-            var i = TextBox2.Text;
-            if (i == "")
+            var text = TextBox2.Text;
+            if (text == "")
             {
                 MessageBox.Show("代码框没任何数据，请勿乱按！", "提示！");
                 return;
             }
-            if (i.IndexOf(" ", StringComparison.Ordinal) > 1)
+            if (text.IndexOf(" ", StringComparison.Ordinal) > 1)
             {
                 MessageBox.Show("每个代码后都已经含有空格，请勿重复添加！", "警告~");
                 return;
@@ -461,29 +459,28 @@ namespace CTtoCode.Str_Form
         /// </summary>
         private void button160_Click(object sender, EventArgs e)
         {
-            var i = textBox3.Text;
-            if (i == "")
+            var text = textBox3.Text;
+            if (text == "")
             {
                 MessageBox.Show("亲~代码框没任何数据，请勿乱按！", "提示！");
                 return;
             }
-            if (i.IndexOf(" ", StringComparison.Ordinal) < 0)
+            if (text.IndexOf(" ", StringComparison.Ordinal) < 0)
             {
                 MessageBox.Show("将去掉空格的代码转成文本会出错，请点击“追加空格”按钮再进行转换", "警告~");
                 return;
             }
-            var result = En2Convertor.ToChars(textBox3.Text);
-            textBox4.Text = result;
+            textBox4.Text = En2Convertor.ToChars(textBox3.Text);
             MessageBox.Show("转换完毕~", "报告~");
         }
 
         private void button133_Click(object sender, EventArgs e)
         {
-            var i = textBox4.Text;
-            if (i.Contains(" "))
+            var text = textBox4.Text;
+            if (text.Contains(" "))
             {
-                i = i.Replace(" ", "");
-                textBox4.Text = i;
+                text = text.Replace(" ", "");
+                textBox4.Text = text;
                 MessageBox.Show("已去掉文本中的空格~", "报告~");
             }
             else
@@ -517,11 +514,11 @@ namespace CTtoCode.Str_Form
 
         private void button135_Click(object sender, EventArgs e)
         {
-            var i = textBox3.Text;
-            if (i.Contains(" "))
+            var text = textBox3.Text;
+            if (text.Contains(" "))
             {
-                i = i.Replace(" ", "");
-                textBox3.Text = i;
+                text = text.Replace(" ", "");
+                textBox3.Text = text;
                 MessageBox.Show("已去掉文本中的空格~", "报告~");
             }
             else
@@ -558,13 +555,13 @@ namespace CTtoCode.Str_Form
         /// </summary>
         private void button248_Click(object sender, EventArgs e)
         {
-            var i = textBox3.Text;
-            if (i == "")
+            var text = textBox3.Text;
+            if (text == "")
             {
                 MessageBox.Show("代码框没任何数据，请勿乱按！", "提示！");
                 return;
             }
-            if (i.IndexOf(" ", StringComparison.Ordinal) > 1)
+            if (text.IndexOf(" ", StringComparison.Ordinal) > 1)
             {
                 MessageBox.Show("每个代码后都已经含有空格，请勿重复添加！", "警告~");
                 return;
@@ -625,29 +622,28 @@ namespace CTtoCode.Str_Form
         /// </summary>
         private void button520_Click(object sender, EventArgs e)
         {
-            var i = textBox6.Text;
-            if (i == "")
+            var text = textBox6.Text;
+            if (text == "")
             {
                 MessageBox.Show("亲~代码框没任何数据，请勿乱按！", "提示！");
                 return;
             }
-            if (i.IndexOf(" ", StringComparison.Ordinal) < 0)
+            if (text.IndexOf(" ", StringComparison.Ordinal) < 0)
             {
                 MessageBox.Show("将去掉空格的代码转成文本会出错，请点击“追加空格”按钮再进行转换", "警告~");
                 return;
             }
-            var result = JpConvertor.ToChars(textBox6.Text);
-            textBox5.Text = result;
+            textBox5.Text = JpConvertor.ToChars(textBox6.Text);
             MessageBox.Show("转换完毕~", "报告~");
         }
 
         private void button361_Click(object sender, EventArgs e)
         {
-            var i = textBox5.Text;
-            if (i.Contains(" "))
+            var text = textBox5.Text;
+            if (text.Contains(" "))
             {
-                i = i.Replace(" ", "");
-                textBox5.Text = i;
+                text = text.Replace(" ", "");
+                textBox5.Text = text;
                 MessageBox.Show("已去掉文本中的空格~", "报告~");
             }
             else
@@ -684,13 +680,13 @@ namespace CTtoCode.Str_Form
         /// </summary>
         private void button521_Click(object sender, EventArgs e)
         {
-            var i = textBox6.Text;
-            if (i == "")
+            var text = textBox6.Text;
+            if (text == "")
             {
                 MessageBox.Show("代码框没任何数据，请勿乱按！", "提示！");
                 return;
             }
-            if (i.IndexOf(" ", StringComparison.Ordinal) > 1)
+            if (text.IndexOf(" ", StringComparison.Ordinal) > 1)
             {
                 MessageBox.Show("每个代码后都已经含有空格，请勿重复添加！", "警告~");
                 return;
@@ -701,11 +697,11 @@ namespace CTtoCode.Str_Form
 
         private void button363_Click(object sender, EventArgs e)
         {
-            var i = textBox6.Text;
-            if (i.Contains(" "))
+            var text = textBox6.Text;
+            if (text.Contains(" "))
             {
-                i = i.Replace(" ", "");
-                textBox6.Text = i;
+                text = text.Replace(" ", "");
+                textBox6.Text = text;
                 MessageBox.Show("已去掉代码中的空格~", "报告~");
             }
             else
@@ -746,12 +742,12 @@ namespace CTtoCode.Str_Form
         /// </summary>
         public void Next_Find_Keyword(string keyword)
         {
-            if (_start == true)
+            if (_start)
             {
                 _pos = 0;
                 _start = false;
             }
-            if (_preEnd == true)
+            if (_preEnd)
             {
                 _pos = 0;
                 _preEnd = false;
@@ -781,12 +777,12 @@ namespace CTtoCode.Str_Form
         /// </summary>
         public void NOupper_Next_Find_Keyword(string keyword)
         {
-            if (_start == true)
+            if (_start)
             {
                 _pos = 0;
                 _start = false;
             }
-            if (_preEnd == true)
+            if (_preEnd)
             {
                 _pos = 0;
                 _preEnd = false;
@@ -821,12 +817,12 @@ namespace CTtoCode.Str_Form
         /// </summary>
         public void Noupper_Pre_Find_Keyword(string keyword)
         {
-            if (_start == true)
+            if (_start)
             {
                 _pos = TextBox2.Text.Length;
                 _start = false;
             }
-            if (_nextEnd == true)
+            if (_nextEnd)
             {
                 _pos = TextBox2.Text.Length;
                 _nextEnd = false;
@@ -856,12 +852,12 @@ namespace CTtoCode.Str_Form
         /// </summary>
         public void Pre_Find_Keyword(string keyword)
         {
-            if (_start == true)
+            if (_start)
             {
                 _pos = TextBox2.Text.Length;
                 _start = false;
             }
-            if (_nextEnd == true)
+            if (_nextEnd)
             {
                 _pos = TextBox2.Text.Length;
                 _nextEnd = false;
