@@ -45,16 +45,16 @@ namespace CTtoCode.Edit_Form {
         }
 
         /// <summary>
-        /// yt stays true only when no CodeStr is registered; otherwise the existing windows are
-        /// brought forward and no new one opens.
+        /// openNew stays true only when no CodeStr is registered; otherwise the existing windows
+        /// are brought forward and no new one opens.
         /// </summary>
         private void button2_Click(object sender, EventArgs e) {
-            var yt = true;
+            var openNew = true;
             foreach (var f in Ct2Main.FormList.OfType<CodeStr>()) {
                 f.Activate();
-                yt = false;
+                openNew = false;
             }
-            if (!yt) return;
+            if (!openNew) return;
             var j = new CodeStr();
             Ct2Main.FormList.Add(j);
             j.Show();

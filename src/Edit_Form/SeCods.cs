@@ -159,7 +159,7 @@ namespace CTtoCode.Edit_Form
         {
             // Hidden ComboBox used only as a list that Cbindex fills with offset strings; it is
             // never added to the form.
-            var cc = new ComboBox();
+            var hits = new ComboBox();
             if (textBox1.Text != "")
             {
                 if (radioButton1.Checked)
@@ -173,8 +173,8 @@ namespace CTtoCode.Edit_Form
                     {
                         textBox1.Text = AddSpace(textBox1.Text, 2, ' ');
                     }
-                    Cbindex(Ffs.Hex, Strtobyte(textBox1.Text, ' '), cc);
-                    if (cc.Items.Count > 0)
+                    Cbindex(Ffs.Hex, Strtobyte(textBox1.Text, ' '), hits);
+                    if (hits.Items.Count > 0)
                     {
                         var results = "";
                         if (checkBox1.Checked)
@@ -184,7 +184,7 @@ namespace CTtoCode.Edit_Form
                                 // Keeps offsets with start <= offset < end, with both boxes parsed
                                 // as hex: given 100 and 200, hit 1FF is listed and 200 is not.
                                 // Each kept hit is followed by CRLF.
-                                var outputs = cc.Items.Cast<Object>()
+                                var outputs = hits.Items.Cast<Object>()
                                     .Where((t) =>
                                            Convert.ToInt32(t.ToString(), 16) >= Convert.ToInt32(tt1.Text, 16) &&
                                            Convert.ToInt32(t.ToString(), 16) < Convert.ToInt32(tt2.Text, 16))
@@ -210,7 +210,7 @@ namespace CTtoCode.Edit_Form
                         {
                             // Without a range, every hit is listed in scan order, which is
                             // ascending offset.
-                            results = cc.Items.Cast<Object>().Select((t) => t.ToString())
+                            results = hits.Items.Cast<Object>().Select((t) => t.ToString())
                                 .Aggregate(results, (current, oo) => current + oo + "\r\n");
                             richTextBox1.Text = results;
                         }
@@ -245,15 +245,15 @@ namespace CTtoCode.Edit_Form
                     {
                         he.Text = AddSpace(he.Text, 2, ' ');
                     }
-                    Cbindex(Ffs.Hex, Strtobyte(he.Text, ' '), cc);
-                    if (cc.Items.Count > 0)
+                    Cbindex(Ffs.Hex, Strtobyte(he.Text, ' '), hits);
+                    if (hits.Items.Count > 0)
                     {
                         var results = "";
                         if (checkBox1.Checked)
                         {
                             if (tt1.Text != "" && tt2.Text != "")
                             {
-                                var outputs = cc.Items.Cast<Object>()
+                                var outputs = hits.Items.Cast<Object>()
                                     .Where((t) =>
                                            Convert.ToInt32(t.ToString(), 16) >= Convert.ToInt32(tt1.Text, 16) &&
                                            Convert.ToInt32(t.ToString(), 16) < Convert.ToInt32(tt2.Text, 16))
@@ -274,7 +274,7 @@ namespace CTtoCode.Edit_Form
                         }
                         else
                         {
-                            results = cc.Items.Cast<Object>().Select((t) => t.ToString())
+                            results = hits.Items.Cast<Object>().Select((t) => t.ToString())
                                 .Aggregate(results, (current, oo) => current + oo + "\r\n");
                             richTextBox1.Text = results;
                         }
@@ -340,8 +340,8 @@ namespace CTtoCode.Edit_Form
                     {
                         he.Text = AddSpace(he.Text, 2, ' ');
                     }
-                    Cbindex(Ffs.Hex, Strtobyte(he.Text, ' '), cc);
-                    if (cc.Items.Count > 0)
+                    Cbindex(Ffs.Hex, Strtobyte(he.Text, ' '), hits);
+                    if (hits.Items.Count > 0)
                     {
                         var results = "";
                         if (checkBox1.Checked)
@@ -350,7 +350,7 @@ namespace CTtoCode.Edit_Form
                             {
                                 // Same inclusive-start, exclusive-end filter as the other modes;
                                 // this branch returns as soon as the output is set.
-                                var outputs = cc.Items.Cast<Object>()
+                                var outputs = hits.Items.Cast<Object>()
                                     .Where((t) =>
                                            Convert.ToInt32(t.ToString(), 16) >= Convert.ToInt32(tt1.Text, 16) &&
                                            Convert.ToInt32(t.ToString(), 16) < Convert.ToInt32(tt2.Text, 16))
@@ -371,7 +371,7 @@ namespace CTtoCode.Edit_Form
                         }
                         else
                         {
-                            results = cc.Items.Cast<Object>().Select((t) => t.ToString())
+                            results = hits.Items.Cast<Object>().Select((t) => t.ToString())
                                 .Aggregate(results, (current, oo) => current + oo + "\r\n");
                             richTextBox1.Text = results;
                             return;
@@ -481,15 +481,15 @@ namespace CTtoCode.Edit_Form
 
         private void button3_Click(object sender, EventArgs e)
         {
-            var bool1 = true;
+            var openNew = true;
             // Single instance: if an IntCode is already open it is brought to the front and no new
             // one is created.
             foreach (var iis in Ct2Main.FormList.OfType<IntCode>())
             {
                 iis.Activate();
-                bool1 = false;
+                openNew = false;
             }
-            if (!bool1)
+            if (!openNew)
             {
                 return;
             }
@@ -510,14 +510,14 @@ namespace CTtoCode.Edit_Form
 
         private void button4_Click(object sender, EventArgs e)
         {
-            var bool1 = true;
+            var openNew = true;
             // The same single-instance check, here for the character conversion window.
             foreach (var cs in Ct2Main.FormList.OfType<CodeStr>())
             {
                 cs.Activate();
-                bool1 = false;
+                openNew = false;
             }
-            if (!bool1)
+            if (!openNew)
             {
                 return;
             }

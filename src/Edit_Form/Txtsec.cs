@@ -118,7 +118,7 @@ namespace CTtoCode.Edit_Form
             // text ordinally, stopping at the first hit, e.g. search "abc" matches the line
             // "xxABCxx". Each line is tested alone, so text split across a line break is not
             // found, and an empty file, or one that cannot be opened, gives false.
-            bool Go = false;
+            bool found = false;
             StreamReader sr;
             try
             {
@@ -137,12 +137,12 @@ namespace CTtoCode.Edit_Form
             {
                 if (str.ToUpper().IndexOf(strSearch.ToUpper(), StringComparison.Ordinal) != -1)
                 {
-                    Go = true;
+                    found = true;
                     break;
                 }
             }
             sr.Close();
-            return Go;
+            return found;
         }
 
         /// <summary>

@@ -48,46 +48,46 @@ namespace CTtoCode.Str_Form
         /// </summary>
         public void SetLanguage(ComboBox combo)//换语言
         {
-            string nl = "";
-            var a = new StreamReader(@"data\config.txt", Encoding.GetEncoding("GB2312"));
-            var config = a.ReadToEnd();
-            a.Close();
+            string newConfig = "";
+            var reader = new StreamReader(@"data\config.txt", Encoding.GetEncoding("GB2312"));
+            var config = reader.ReadToEnd();
+            reader.Close();
             var re = new RichTextBox { Text = config };
             var language = re.Lines[0];
             re.Dispose();
             switch (combo.SelectedIndex)
             {
                 case 0:
-                    nl = config.Replace(language, "language=Chinese;");
+                    newConfig = config.Replace(language, "language=Chinese;");
                     break;
                 case 1:
-                    nl = config.Replace(language, "language=English;");
+                    newConfig = config.Replace(language, "language=English;");
                     break;
                 case 2:
-                    nl = config.Replace(language, "language=Japanese;");
+                    newConfig = config.Replace(language, "language=Japanese;");
                     break;
                 case 3:
-                    nl = config.Replace(language, "language=Espanish;");
+                    newConfig = config.Replace(language, "language=Espanish;");
                     break;
                 case 4:
-                    nl = config.Replace(language, "language=Turkey;");
+                    newConfig = config.Replace(language, "language=Turkey;");
                     break;
             }
-            var p = new StreamWriter(@"data\config.txt", false, Encoding.GetEncoding("GB2312"));
-            p.Write(nl);
-            p.Close();
+            var writer = new StreamWriter(@"data\config.txt", false, Encoding.GetEncoding("GB2312"));
+            writer.Write(newConfig);
+            writer.Close();
         }
 
         private void LanguageChange_Load(object sender, EventArgs e)
         {
-            var a = new StreamReader(@"data\config.txt", Encoding.GetEncoding("GB2312"));
-            var config = a.ReadToEnd();
-            a.Close();
+            var reader = new StreamReader(@"data\config.txt", Encoding.GetEncoding("GB2312"));
+            var config = reader.ReadToEnd();
+            reader.Close();
             // Takes the shortest text between the first "language=" and the next ";", ignoring
             // case. A value that matches none of the five cases leaves nothing selected.
-            var regmuc = new Regex(String.Format("(?is)(?<={0}).+?(?={1})", Regex.Escape("language="), Regex.Escape(";")));
-            var my = regmuc.Match(config).ToString();
-            switch (my)
+            var regex = new Regex(String.Format("(?is)(?<={0}).+?(?={1})", Regex.Escape("language="), Regex.Escape(";")));
+            var stored = regex.Match(config).ToString();
+            switch (stored)
             {
                 case "English":
                     comboBox1.SelectedIndex = 1;
@@ -116,8 +116,8 @@ namespace CTtoCode.Str_Form
         {
             ShowInTaskbar = false;
             Hide();
-            var ss = new Ct2Main();
-            ss.Show();
+            var mainForm = new Ct2Main();
+            mainForm.Show();
         }
 
         protected override void Dispose(bool disposing)
