@@ -60,9 +60,9 @@ namespace CTtoCode.Edit_Form
 
         private void Jtaixgq_Load(object sender, EventArgs e)
         {
-            var a = new StreamReader(@"data\config.txt", Encoding.GetEncoding("GB2312"));
-            var config = a.ReadToEnd();
-            a.Close();
+            var reader = new StreamReader(@"data\config.txt", Encoding.GetEncoding("GB2312"));
+            var config = reader.ReadToEnd();
+            reader.Close();
             var language = new Regex(String.Format("(?is)(?<={0}).+?(?={1})", Regex.Escape("language="), Regex.Escape(";"))).Match(config).ToString();
             Lgtxt = "data\\" + language + "\\";
             _ldc.LoadTxtCb(Lgtxt + "Team.txt", duiwu);

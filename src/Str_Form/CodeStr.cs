@@ -37,7 +37,7 @@ namespace CTtoCode.Str_Form
         /// <summary>
         /// Overwritten with a new dialog on every click of the About item.
         /// </summary>
-        public static AbpotForm F2;
+        public static AboutForm F2;
         /// <summary>
         /// Shared by ct2jp_Click, ct1jp_Click and ct2en_Click. The first item clicked decides the
         /// mode number passed to CodeView, and later clicks on any of the three only activate that
@@ -165,7 +165,7 @@ namespace CTtoCode.Str_Form
 
         private void abouta_Click(object sender, EventArgs e)
         {
-            F2 = new AbpotForm();
+            F2 = new AboutForm();
             F2.ShowDialog();
         }
 

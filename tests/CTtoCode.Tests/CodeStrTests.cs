@@ -282,7 +282,7 @@ namespace CTtoCode.Tests
             var timer = new Timer {Interval = 30};
             timer.Tick += (s, e) =>
             {
-                var about = Application.OpenForms.OfType<AbpotForm>().FirstOrDefault(f => f.Visible);
+                var about = Application.OpenForms.OfType<AboutForm>().FirstOrDefault(f => f.Visible);
                 if (about == null) return;
                 text = about.label1.Text;
                 about.AcceptButton.PerformClick();

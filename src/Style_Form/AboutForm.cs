@@ -7,13 +7,13 @@ using System.Windows.Forms;
 
 namespace CTtoCode.Style_Form
 {
-    public class AbpotForm : FormBase
+    public class AboutForm : FormBase
     {
         private IContainer components;
         public Label label1;
         private Button button1;
 
-        public AbpotForm()
+        public AboutForm()
         {
             InitializeComponent();
             label1.Text = "CTtoCode " + Application.ProductVersion + "\r\n\r\n" +
@@ -47,7 +47,7 @@ namespace CTtoCode.Style_Form
             button1.TabIndex = 0;
             button1.Text = "OK";
             button1.UseVisualStyleBackColor = true;
-            // AbpotForm
+            // AboutForm
             AcceptButton = button1;
             AutoScaleDimensions = new SizeF(6F, 12F);
             AutoScaleMode = AutoScaleMode.Font;
@@ -57,7 +57,7 @@ namespace CTtoCode.Style_Form
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = "AbpotForm";
+            Name = "AboutForm";
             StartPosition = FormStartPosition.CenterParent;
             Text = "关于";
             ResumeLayout(false);
