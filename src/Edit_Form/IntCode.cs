@@ -55,9 +55,9 @@ namespace CTtoCode.Edit_Form {
                 openNew = false;
             }
             if (!openNew) return;
-            var j = new CodeStr();
-            Ct2Main.FormList.Add(j);
-            j.Show();
+            var codeStr = new CodeStr();
+            Ct2Main.FormList.Add(codeStr);
+            codeStr.Show();
         }
 
         private void IntCode_Load(object sender, EventArgs e) {
@@ -73,14 +73,14 @@ namespace CTtoCode.Edit_Form {
                 return;
             }
 
-            var h = new RichTextBox {Text = richTextBox1.Text};
-            h.Text = h.Text.Replace(" ", "").Replace("\r", "").Replace("\n", "").Trim();
+            var code = new RichTextBox {Text = richTextBox1.Text};
+            code.Text = code.Text.Replace(" ", "").Replace("\r", "").Replace("\n", "").Trim();
             // Example: "0A1B2" becomes "0A 1B 2", which Strtobyte parses to 0x0A, 0x1B and 0x02.
-            h.Text = AddSpace(h.Text, 2);
+            code.Text = AddSpace(code.Text, 2);
             // Every address gets the same bytes. A non-hex address, or a run that extends past the
             // end of the array, throws before Backed is reached.
-            foreach (var j in from t in textBox1.Lines where t != "" select t)
-                Strtobyte(h.Text, ' ').CopyTo(TheHex, Convert.ToInt32(j, 16));
+            foreach (var address in from t in textBox1.Lines where t != "" select t)
+                Strtobyte(code.Text, ' ').CopyTo(TheHex, Convert.ToInt32(address, 16));
             _ldc.Backed(Romlink, TheHex);
             MessageBox.Show("写入成功");
         }

@@ -261,31 +261,31 @@ namespace CTtoCode.Str_Form
         /// </summary>
         private void wenben_Click(object sender, EventArgs e)
         {
-            var re = TextBox1.Text.Replace("】", "").Replace("【", "");
-            if (re == "")
+            var text = TextBox1.Text.Replace("】", "").Replace("【", "");
+            if (text == "")
             {
                 MessageBox.Show("亲~您木有输入任何文字，叫偶肿么转换捏？", "提示~");
                 return;
             }
             var i = 0;
-            var q = new List<int>();
-            while (i < re.Length)
+            var codes = new List<int>();
+            while (i < text.Length)
             {
                 // The remaining-length checks keep Substring inside the string; with only two
                 // characters left, just the two- and one-character tries run.
-                if (re.Length - i >= 3 && Jp22Convertor.DictSi.ContainsKey(re.Substring(i, 3)))
+                if (text.Length - i >= 3 && Jp22Convertor.DictSi.ContainsKey(text.Substring(i, 3)))
                 {
-                    q.Add(Jp22Convertor.DictSi[re.Substring(i, 3)]);
+                    codes.Add(Jp22Convertor.DictSi[text.Substring(i, 3)]);
                     i += 3;
                 }
-                else if (re.Length - i >= 2 && Jp22Convertor.DictSi.ContainsKey(re.Substring(i, 2)))
+                else if (text.Length - i >= 2 && Jp22Convertor.DictSi.ContainsKey(text.Substring(i, 2)))
                 {
-                    q.Add(Jp22Convertor.DictSi[re.Substring(i, 2)]);
+                    codes.Add(Jp22Convertor.DictSi[text.Substring(i, 2)]);
                     i += 2;
                 }
-                else if (Jp22Convertor.DictSi.ContainsKey(re.Substring(i, 1)))
+                else if (Jp22Convertor.DictSi.ContainsKey(text.Substring(i, 1)))
                 {
-                    q.Add(Jp22Convertor.DictSi[re.Substring(i, 1)]);
+                    codes.Add(Jp22Convertor.DictSi[text.Substring(i, 1)]);
                     i++;
                 }
                 else
@@ -297,8 +297,8 @@ namespace CTtoCode.Str_Form
 
             // Each code takes three characters, two hex digits and a space, so this capacity fits
             // the output with some spare.
-            var sb = new StringBuilder(q.Count*3 + 10);
-            foreach (var t in q)
+            var sb = new StringBuilder(codes.Count*3 + 10);
+            foreach (var t in codes)
             {
                 // X2 prints at least two uppercase hex digits, so the value 10 becomes "0A "; a
                 // value above 255 would take more digits. Every code, the last included, ends with
@@ -413,29 +413,29 @@ namespace CTtoCode.Str_Form
         /// </summary>
         private void button161_Click(object sender, EventArgs e)
         {
-            var re = textBox4.Text;
-            if (re == "")
+            var text = textBox4.Text;
+            if (text == "")
             {
                 MessageBox.Show("亲~您木有输入任何文字，叫偶肿么转换捏？", "提示~");
                 return;
             }
             var i = 0;
-            var q = new List<int>();
-            while (i < re.Length)
+            var codes = new List<int>();
+            while (i < text.Length)
             {
-                if (re.Length - i >= 3 && En2Convertor.DictSi.ContainsKey(re.Substring(i, 3)))
+                if (text.Length - i >= 3 && En2Convertor.DictSi.ContainsKey(text.Substring(i, 3)))
                 {
-                    q.Add(En2Convertor.DictSi[re.Substring(i, 3)]);
+                    codes.Add(En2Convertor.DictSi[text.Substring(i, 3)]);
                     i += 3;
                 }
-                else if (re.Length - i >= 2 && En2Convertor.DictSi.ContainsKey(re.Substring(i, 2)))
+                else if (text.Length - i >= 2 && En2Convertor.DictSi.ContainsKey(text.Substring(i, 2)))
                 {
-                    q.Add(En2Convertor.DictSi[re.Substring(i, 2)]);
+                    codes.Add(En2Convertor.DictSi[text.Substring(i, 2)]);
                     i += 2;
                 }
-                else if (En2Convertor.DictSi.ContainsKey(re.Substring(i, 1)))
+                else if (En2Convertor.DictSi.ContainsKey(text.Substring(i, 1)))
                 {
-                    q.Add(En2Convertor.DictSi[re.Substring(i, 1)]);
+                    codes.Add(En2Convertor.DictSi[text.Substring(i, 1)]);
                     i++;
                 }
                 else
@@ -444,8 +444,8 @@ namespace CTtoCode.Str_Form
                 }
             }
 
-            var sb = new StringBuilder(q.Count*3 + 10);
-            foreach (var t in q)
+            var sb = new StringBuilder(codes.Count*3 + 10);
+            foreach (var t in codes)
             {
                 sb.AppendFormat("{0,2:X2} ", t);
             }
@@ -576,29 +576,29 @@ namespace CTtoCode.Str_Form
         /// </summary>
         private void button519_Click(object sender, EventArgs e)
         {
-            var re = textBox5.Text;
-            if (re == "")
+            var text = textBox5.Text;
+            if (text == "")
             {
                 MessageBox.Show("亲~您木有输入任何文字，叫偶肿么转换捏？", "提示~");
                 return;
             }
             var i = 0;
-            var q = new List<int>();
-            while (i < re.Length)
+            var codes = new List<int>();
+            while (i < text.Length)
             {
-                if (re.Length - i >= 3 && JpConvertor.DictSi.ContainsKey(re.Substring(i, 3)))
+                if (text.Length - i >= 3 && JpConvertor.DictSi.ContainsKey(text.Substring(i, 3)))
                 {
-                    q.Add(JpConvertor.DictSi[re.Substring(i, 3)]);
+                    codes.Add(JpConvertor.DictSi[text.Substring(i, 3)]);
                     i += 3;
                 }
-                else if (re.Length - i >= 2 && JpConvertor.DictSi.ContainsKey(re.Substring(i, 2)))
+                else if (text.Length - i >= 2 && JpConvertor.DictSi.ContainsKey(text.Substring(i, 2)))
                 {
-                    q.Add(JpConvertor.DictSi[re.Substring(i, 2)]);
+                    codes.Add(JpConvertor.DictSi[text.Substring(i, 2)]);
                     i += 2;
                 }
-                else if (JpConvertor.DictSi.ContainsKey(re.Substring(i, 1)))
+                else if (JpConvertor.DictSi.ContainsKey(text.Substring(i, 1)))
                 {
-                    q.Add(JpConvertor.DictSi[re.Substring(i, 1)]);
+                    codes.Add(JpConvertor.DictSi[text.Substring(i, 1)]);
                     i++;
                 }
                 else
@@ -607,8 +607,8 @@ namespace CTtoCode.Str_Form
                 }
             }
 
-            var sb = new StringBuilder(q.Count*3 + 10);
-            foreach (var t in q)
+            var sb = new StringBuilder(codes.Count*3 + 10);
+            foreach (var t in codes)
             {
                 sb.AppendFormat("{0,2:X2} ", t);
             }

@@ -37,13 +37,13 @@ namespace CTtoCode.Style_Form
 
         private static void OpenOne<T>() where T : Form, new()
         {
-            var bool1 = true;
+            var openNew = true;
             foreach (var f in FormList.OfType<T>())
             {
                 f.Activate();
-                bool1 = false;
+                openNew = false;
             }
-            if (!bool1)
+            if (!openNew)
             {
                 return;
             }
