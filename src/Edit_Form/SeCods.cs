@@ -231,12 +231,12 @@ namespace CTtoCode.Edit_Form
                     var he = new RichTextBox {Text = textBox1.Text};
                     // Each table line replaces every occurrence of its character with its
                     // six-character code, in table order, across the whole input.
-                    foreach (var aa in _cncod.Lines)
+                    foreach (var line in _cncod.Lines)
                     {
-                        var tex = he.Text;
-                        var bb = aa.Substring(8, 1);
-                        var cc2 = aa.Substring(0, 6);
-                        he.Text = tex.Replace(bb, cc2);
+                        var text = he.Text;
+                        var character = line.Substring(8, 1);
+                        var code = line.Substring(0, 6);
+                        he.Text = text.Replace(character, code);
                     }
                     richTextBox1.Text = "";
                     // After regrouping, a six-character code yields three pattern bytes.
@@ -297,41 +297,41 @@ namespace CTtoCode.Edit_Form
                     {
                         he.Text = he.Text.Replace(" ", "");
                     }
-                    var qq = 0;
-                    var listStr = new List<int>();
+                    var i = 0;
+                    var codes = new List<int>();
                     // Greedy longest match: at each position a three-character key is tried, then
                     // two, then one, and a character with no entry is stepped over, so the loop
                     // always advances. If both "ab" and "a" are keys, "ab" is taken as one value.
-                    while (qq < he.Text.Length)
+                    while (i < he.Text.Length)
                     {
-                        if ((he.Text.Length - qq >= 3) && Jp2Convertor.DictSi.ContainsKey(he.Text.Substring(qq, 3)))
+                        if ((he.Text.Length - i >= 3) && Jp2Convertor.DictSi.ContainsKey(he.Text.Substring(i, 3)))
                         {
-                            listStr.Add(Jp2Convertor.DictSi[he.Text.Substring(qq, 3)]);
-                            qq += 3;
+                            codes.Add(Jp2Convertor.DictSi[he.Text.Substring(i, 3)]);
+                            i += 3;
                         }
-                        else if ((he.Text.Length - qq >= 2) && Jp2Convertor.DictSi.ContainsKey(he.Text.Substring(qq, 2)))
+                        else if ((he.Text.Length - i >= 2) && Jp2Convertor.DictSi.ContainsKey(he.Text.Substring(i, 2)))
                         {
-                            listStr.Add(Jp2Convertor.DictSi[he.Text.Substring(qq, 2)]);
-                            qq += 2;
+                            codes.Add(Jp2Convertor.DictSi[he.Text.Substring(i, 2)]);
+                            i += 2;
                         }
-                        else if (Jp2Convertor.DictSi.ContainsKey(he.Text.Substring(qq, 1)))
+                        else if (Jp2Convertor.DictSi.ContainsKey(he.Text.Substring(i, 1)))
                         {
-                            listStr.Add(Jp2Convertor.DictSi[he.Text.Substring(qq, 1)]);
-                            qq++;
+                            codes.Add(Jp2Convertor.DictSi[he.Text.Substring(i, 1)]);
+                            i++;
                         }
                         else
                         {
-                            qq++;
+                            i++;
                         }
                     }
                     // Each value is written as at least two uppercase hex digits plus a space (5
                     // becomes "05 "); the capacity assumes three characters per value.
-                    var tt = new StringBuilder(listStr.Count*3 + 10);
-                    foreach (var ee in listStr)
+                    var sb = new StringBuilder(codes.Count*3 + 10);
+                    foreach (var code in codes)
                     {
-                        tt.AppendFormat("{0,2:X2} ", ee);
+                        sb.AppendFormat("{0,2:X2} ", code);
                     }
-                    he.Text = tt.ToString();
+                    he.Text = sb.ToString();
                     richTextBox1.Text = "";
                     // The spaces are then removed and the digits re-paired, the same as in the hex
                     // mode, before the scan.

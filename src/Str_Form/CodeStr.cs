@@ -940,12 +940,12 @@ namespace CTtoCode.Str_Form
                         {
                             Text = richTextBox6.Text,
                         };
-            foreach (var o in _cncod.Lines)
+            foreach (var line in _cncod.Lines)
             {
                 var tt = t.Text;
-                var ss = o.Substring(8, 1);
-                var ques = o.Substring(0, 6);
-                t.Text = tt.Replace(ss, ques);
+                var character = line.Substring(8, 1);
+                var code = line.Substring(0, 6);
+                t.Text = tt.Replace(character, code);
             }
             richTextBox7.Text = t.Text;
             t.Dispose();
@@ -1066,27 +1066,27 @@ namespace CTtoCode.Str_Form
             // another; the spaces left are dropped at the end.
             for (var i = 0; i < _cncod.Lines.Length; i++)
             {
-                var o = _cncod.Lines[i];
+                var line = _cncod.Lines[i];
                 if (i <= 9)
                 {
                     var tt = t.Text;
-                    var ss = o.Substring(8, 1);
-                    var ques = o.Substring(0, 5);
-                    t.Text = tt.Replace(ques, ss);
-                    if (ques.Replace(" ", "") != "0373" && t.Text.IndexOf(ques, StringComparison.Ordinal) == -1 && t.Text != tt)
+                    var character = line.Substring(8, 1);
+                    var code = line.Substring(0, 5);
+                    t.Text = tt.Replace(code, character);
+                    if (code.Replace(" ", "") != "0373" && t.Text.IndexOf(code, StringComparison.Ordinal) == -1 && t.Text != tt)
                     {
-                        if (t.Text.Substring(t.Text.LastIndexOf(ss, StringComparison.Ordinal) + 1, 1) == " ")
+                        if (t.Text.Substring(t.Text.LastIndexOf(character, StringComparison.Ordinal) + 1, 1) == " ")
                         {
-                            t.Text = t.Text.Remove(t.Text.LastIndexOf(ss, StringComparison.Ordinal) + 1, 1);
+                            t.Text = t.Text.Remove(t.Text.LastIndexOf(character, StringComparison.Ordinal) + 1, 1);
                         }
                     }
                 }
                 else
                 {
                     var tt = t.Text;
-                    var ss = o.Substring(8, 1);
-                    var ques = o.Substring(0, 5);
-                    t.Text = tt.Replace(ques, ss);
+                    var character = line.Substring(8, 1);
+                    var code = line.Substring(0, 5);
+                    t.Text = tt.Replace(code, character);
                 }
             }
             richTextBox6.Text = t.Text.Replace(" ", "");
